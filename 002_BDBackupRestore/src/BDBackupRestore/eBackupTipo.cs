@@ -1,0 +1,8 @@
+namespace NORNERIO.BDBackupRestore
+{
+	public enum eBackupTipo : int
+	{
+		Completo = 1,
+		Diferencial = 2
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Web;
+
+namespace NORNERIO.Util
+{
+    public class AKRequestQueryString
+    {
+        public static string StringObter(string pRequestChave, string pValorPadrao)
+        {
+            if (HttpContext.Current.Request.QueryString[pRequestChave] == null)
+                return pValorPadrao;
+            else
+                return HttpContext.Current.Request.QueryString[pRequestChave].ToString();
+        }
+
+        public static int IntObter(string pRequestChave, int pValorPadrao)
+        {
+            if (HttpContext.Current.Request.QueryString[pRequestChave] == null)
+                return pValorPadrao;
+            else
+                return AKInt.Converter(HttpContext.Current.Request.QueryString[pRequestChave].ToString(), pValorPadrao);
+        }
+
+        public static decimal DecimalObter(string pRequestChave, decimal pValorPadrao)
+        {
+            if (HttpContext.Current.Request.QueryString[pRequestChave] == null)
+                return pValorPadrao;
+            else
+                return AKDecimal.Converter(HttpContext.Current.Request.QueryString[pRequestChave].ToString(), pValorPadrao);
+        }
+
+        public static DateTime? DataObter(string pRequestChave, DateTime? pValorPadrao)
+        {
+            if (HttpContext.Current.Request.QueryString[pRequestChave] == null)
+                return pValorPadrao;
+            else
+                return AKData.Converter(HttpContext.Current.Request.QueryString[pRequestChave].ToString(), pValorPadrao);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace LaudoImagemServicosRegistrar.Classes
+{
+    public enum eInstaladorServico
+    {
+        LaudoImagemAtualizacaoServico,
+        LaudoImagemParaleloServico,
+        LaudoImagemBackupServico,
+        LaudoImagemLaudoNetServico,
+        LaudoImagemServicoTarefa,
+        LaudoImagemFinanceiroServico,
+        LaudoImagemSuporteRemoto
+    }
+
+    public enum eParametroExtraInstalacao
+    {
+        RUN,
+        INSTALL_DIR
+    }
+}
