@@ -138,6 +138,14 @@ namespace NORNERIO.Util {
         /// <summary>
         /// Pasta '{0}' não encontrada.
         /// </summary>
-        EX_PASTANAOENCONTRADA = 33
+        EX_PASTANAOENCONTRADA = 33,
+        /// <summary>
+        /// Erro ao {0}: arquivo não encontrado.
+        /// </summary>
+        AKTXT000255 = 255,
+        /// <summary>
+        /// Erro ao {0}: pasta não encontrada.
+        /// </summary>
+        AKTXT000103 = 103
     }
 }

@@ -410,7 +410,7 @@ namespace NORNERIO.Util
         /// <param name="pValor"></param>
         /// <param name="pValorPadrao"></param>
         /// <returns></returns>
-        public static DateTime? Converter(string pValor, DateTime? pValorPadrao)
+        public static DateTime? Converter(string pValor, DateTime? pValorPadrao = null)
         {
             string lCultureInfoName = CultureInfoPadraoObter();
             return Converter(pValor, pValorPadrao, lCultureInfoName);

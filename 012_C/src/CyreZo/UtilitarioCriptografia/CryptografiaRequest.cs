@@ -34,7 +34,7 @@ namespace JalneVio
             if (HttpContext.Current.Request[pRequestChave] == null)
                 return pValorPadrao;
             else
-                return AKUtil.AKInt.converter(objCript.descryptografar(HttpContext.Current.Request[pRequestChave].ToString()), pValorPadrao);
+                return NORNERIO.Util.AKInt.Converter(objCript.descryptografar(HttpContext.Current.Request[pRequestChave].ToString()), pValorPadrao);
         }
         #endregion
 
@@ -48,7 +48,7 @@ namespace JalneVio
             if (HttpContext.Current.Request[pRequestChave] == null)
                 return pValorPadrao;
             else
-                return AKUtil.AKDecimal.converter(objCript.descryptografar(HttpContext.Current.Request[pRequestChave].ToString()), pValorPadrao);
+                return NORNERIO.Util.AKDecimal.Converter(objCript.descryptografar(HttpContext.Current.Request[pRequestChave].ToString()), pValorPadrao);
         }
         #endregion
 
@@ -62,7 +62,7 @@ namespace JalneVio
             if (HttpContext.Current.Request[pRequestChave] == null)
                 return pValorPadrao;
             else
-                return AKUtil.AKData.converter(objCript.descryptografar(HttpContext.Current.Request[pRequestChave].ToString()), pValorPadrao);
+                return NORNERIO.Util.AKData.Converter(objCript.descryptografar(HttpContext.Current.Request[pRequestChave].ToString()), pValorPadrao);
         }
         #endregion
         #endregion

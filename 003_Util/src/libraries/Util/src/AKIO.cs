@@ -19,7 +19,9 @@ namespace NORNERIO.Util
 			EX_ARQUIVORENOMEAR,
 			EX_ARQUIVOREMOVER,
 			EX_ARQUIVOSOBTER,
-			EX_ARQUIVOCOPIAR
+			EX_ARQUIVOCOPIAR,
+			Obter,
+			Encontrar
 		}
 		#endregion "enumeracoes"
 
@@ -598,7 +600,7 @@ namespace NORNERIO.Util
 		#endregion "arquivo"
 
 		#region "auxiliares"
-		public static Exception ObterIOException(eAKException peAKException, eAKIOAcao peAKIOAcao, string[] pParametros)
+		public static Exception ObterIOException(eAKException peAKException, eAKIOAcao peAKIOAcao, params string[] pParametros)
 		{
 			string acao = AcaoObter(peAKIOAcao, pParametros);
 
@@ -646,6 +648,10 @@ namespace NORNERIO.Util
 					break;
 				case eAKIOAcao.EX_ARQUIVOCOPIAR:
                     acao = string.Format(AKException.ResourceTextoObter("EX_ARQUIVOCOPIAR"), pParametros[0], pParametros[1]);
+					break;
+				case eAKIOAcao.Obter:
+				case eAKIOAcao.Encontrar:
+					acao = string.Format(AKException.ResourceTextoObter(peAKIOAcao.ToString()), pParametros[0]);
 					break;
 				default:
 					acao = string.Format(peAKIOAcao.ToString());

@@ -14,7 +14,7 @@ namespace NORNERIO.Util
       resUtil = new ResourceManager(qModuleType.FullName, qModuleType.Assembly);
     }
 
-    public static Exception ExceptionObter(eAKException peAKException, string pCampoNomeAmigavel, string[] pParametros)
+    public static Exception ExceptionObter(eAKException peAKException, string pCampoNomeAmigavel, params string[] pParametros)
     {
       string qMensagem = "...";
       TextInfo qTextInfo = TextInfoObter();
@@ -57,6 +57,8 @@ namespace NORNERIO.Util
         case eAKException.EX_SOMENTELEITURA: qMensagem = string.Format(ResourceTextoObter(peAKException), pParametros[0]); break;
         case eAKException.EX_ARQUIVOJAEXISTE: qMensagem = string.Format(ResourceTextoObter(peAKException), pParametros[0]); break;
         case eAKException.EX_PASTANAOENCONTRADA: qMensagem = string.Format(ResourceTextoObter(peAKException), pParametros[0]); break;
+        case eAKException.AKTXT000255: qMensagem = string.Format(ResourceTextoObter(peAKException), pParametros[0]); break;
+        case eAKException.AKTXT000103: qMensagem = string.Format(ResourceTextoObter(peAKException), pParametros[0]); break;
         //Exceções de Arquivo - FIM
 
       }
