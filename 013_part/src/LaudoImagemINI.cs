@@ -166,7 +166,7 @@ namespace LaudoImagemINI
             singleSecao.Secao = pSecaoNome;
             singleSecao.Chave = pChaveNome;
 
-            string sSaida = (string)chaveValorCol[singleSecao];
+            string sSaida = (string)chaveValorCol[singleSecao] ?? string.Empty;
             if (sSaida.Length > 0)
             {
                 sSaida = sSaida.Trim();
