@@ -13,7 +13,7 @@ namespace AKBackupClient
 
     public class ResourceUtil
     {
-        public static Exception ExceptionObter(eAKBackupClientException peExceptionUtil, string pNomeAmigavel, string[] pParametros)
+        public static Exception ExceptionObter(eAKBackupClientException peExceptionUtil, string pNomeAmigavel = "", params string[] pParametros)
         {
             string sMsg = "...";
 

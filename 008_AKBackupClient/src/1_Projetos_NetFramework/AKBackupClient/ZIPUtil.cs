@@ -31,7 +31,7 @@ namespace AKBackupClient
                 {
                     if (pCaminhoCompletoDoArquivo != null && pCaminhoCompletoDoArquivo != string.Empty)
                     {
-                        string sNomeArquivo = System.Text.RegularExpressions.Regex.Replace(pCaminhoCompletoDoArquivo, @"^.*\\", string.Empty);
+                        string sNomeArquivo = System.Text.RegularExpressions.Regex.Replace(pCaminhoCompletoDoArquivo, @"^.*[\\/]", string.Empty);
                         ZipFileExtensions.CreateEntryFromFile(zip, pCaminhoCompletoDoArquivo, sNomeArquivo);
                     }
                 }

@@ -1,0 +1,22 @@
+using System;
+using AKBackupClient;
+using NORNERIO.Util;
+using NORNERIO.Util.AKIOWin32;
+using Xunit;
+
+namespace LaudoImagem.Tests
+{
+    public class PathHelperTests
+    {
+        [Fact]
+        public void SeparaPastaEArquivoEEscolheOAKIOPeloTamanho()
+        {
+            Assert.Equal(@"C:\Backup\Banco", PathHelper.GetDirectoryName(@"C:\Backup\Banco\banco.BAK"));
+            Assert.Equal("banco.BAK", PathHelper.GetFileName(@"C:\Backup\Banco\banco.BAK"));
+
+            // a pasta, e não o caminho inteiro, decide: 247 caracteres ficam no AKIO, 248 vão ao AKIOWin32
+            Assert.IsType<AKIO>(PathHelper.AKIOObter("/" + new string('p', 246) + "/banco.BAK"));
+            Assert.IsType<AKIOWin32>(PathHelper.AKIOObter("/" + new string('p', 247) + "/banco.BAK"));
+        }
+    }
+}
