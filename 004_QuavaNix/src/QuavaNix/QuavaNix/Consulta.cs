@@ -1,5 +1,4 @@
 using System;
-using NORNERIO.Util.Extensoes;
 
 namespace QuavaNix
 {

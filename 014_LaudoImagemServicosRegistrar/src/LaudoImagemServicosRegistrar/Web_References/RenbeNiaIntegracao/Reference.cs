@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace LaudoImagemServicosRegistrar.RenbeNiaIntegracao {
+namespace QuavaNix.RenbeNiaIntegracao {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

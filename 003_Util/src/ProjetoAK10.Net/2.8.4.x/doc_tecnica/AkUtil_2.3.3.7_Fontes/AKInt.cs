@@ -42,7 +42,7 @@ namespace NORNERIO.Util
     /// <summary>
     /// Converte string para int. caso nao consiga ele usa o valor padrao
     /// </summary>
-    public static int Converter(string pValor, int pValorPadrao)
+    public static int Converter(string pValor, int pValorPadrao = 0)
     {
       int iValor;
       if (!int.TryParse(pValor, out iValor)) return pValorPadrao;
