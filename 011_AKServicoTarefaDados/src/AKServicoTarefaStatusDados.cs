@@ -15,7 +15,7 @@ namespace AKServicoTarefaDados
 			switch (lbancoDeDadosConfiguracao.bancoDeDadosTipo)
 			{
 				
-				case bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQLSERVER:
+				case bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQLServer:
 					
 					lAKServicoTarefaStatusDados = new AKServicoTarefaStatusDadosSQL();
 					

@@ -2,7 +2,6 @@ using System;
 using AKServicoTarefaDados;
 using System.Transactions;
 using NORNERIO.Util;
-using NORNERIO.Negocio;
 using AKServicoTarefaNegocio;
 
 namespace AKServicoTarefaNegocio

@@ -22,7 +22,7 @@ namespace AKServicoTarefaNegocio
 		public AKServicoTarefaErroOcorrenciaEspecialCol(bool pRetornarTodosRegistros)
 		{
 			AKServicoTarefaErroOcorrenciaEspecialDados lAKServicoTarefaErroOcorrenciaEspecialDados = new AKServicoTarefaErroOcorrenciaEspecialDados();
-			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecao<AKServicoTarefaErroOcorrenciaEspecial>(this, pRetornarTodosRegistros);
+			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecao<AKServicoTarefaErroOcorrenciaEspecial>(this, pRetornarTodosRegistros, null, 0, 0);
 		}
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace AKServicoTarefaNegocio
 		public AKServicoTarefaErroOcorrenciaEspecialCol(bool pRetornarTodosRegistros, string pOrderBy)
 		{
 			AKServicoTarefaErroOcorrenciaEspecialDados lAKServicoTarefaErroOcorrenciaEspecialDados = new AKServicoTarefaErroOcorrenciaEspecialDados();
-			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecao<AKServicoTarefaErroOcorrenciaEspecial>(this, pRetornarTodosRegistros, pOrderBy);
+			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecao<AKServicoTarefaErroOcorrenciaEspecial>(this, pRetornarTodosRegistros, pOrderBy, 0, 0);
 		}
 
 		/// <summary>
@@ -49,7 +49,7 @@ namespace AKServicoTarefaNegocio
 		public AKServicoTarefaErroOcorrenciaEspecialCol(AKServicoTarefaErroOcorrenciaEspecial pAKServicoTarefaErroOcorrenciaEspecial, string pOrderBY)
 		{
 			AKServicoTarefaErroOcorrenciaEspecialDados lAKServicoTarefaErroOcorrenciaEspecialDados = new AKServicoTarefaErroOcorrenciaEspecialDados();
-			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecaoPorParametros<AKServicoTarefaErroOcorrenciaEspecial>(this, pAKServicoTarefaErroOcorrenciaEspecial, pOrderBY);
+			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecaoPorParametros<AKServicoTarefaErroOcorrenciaEspecial>(this, pAKServicoTarefaErroOcorrenciaEspecial, pOrderBY, 0, 0);
 		}
 
 		/// <summary>
@@ -67,7 +67,7 @@ namespace AKServicoTarefaNegocio
 		public AKServicoTarefaErroOcorrenciaEspecialCol(string pWhere, string pOrderBY)
 		{
 			AKServicoTarefaErroOcorrenciaEspecialDados lAKServicoTarefaErroOcorrenciaEspecialDados = new AKServicoTarefaErroOcorrenciaEspecialDados();
-			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecaoPorParametros<AKServicoTarefaErroOcorrenciaEspecial>(this, pWhere, pOrderBY);
+			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecaoPorParametros<AKServicoTarefaErroOcorrenciaEspecial>(this, pWhere, pOrderBY, 0, 0);
 		}
 
 		/// <summary>
@@ -76,7 +76,7 @@ namespace AKServicoTarefaNegocio
 		public AKServicoTarefaErroOcorrenciaEspecialCol(string pFrom, string pWhere, string pOrderBY)
 		{
 			AKServicoTarefaErroOcorrenciaEspecialDados lAKServicoTarefaErroOcorrenciaEspecialDados = new AKServicoTarefaErroOcorrenciaEspecialDados();
-			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecaoPorParametros<AKServicoTarefaErroOcorrenciaEspecial>(this, pFrom, pWhere, pOrderBY);
+			lAKServicoTarefaErroOcorrenciaEspecialDados.ObterColecaoPorParametros<AKServicoTarefaErroOcorrenciaEspecial>(this, pFrom, pWhere, pOrderBY, 0, 0);
 		}
 
 		/// <summary>

@@ -127,7 +127,7 @@ namespace AKServicoTarefaNegocio
         /// <param name="pCampoNomeAmigavel">Texto que irá formar a exceição</param>
         /// <param name="pParametros">Parametro que irá formar o texto da exceição</param>
         /// <returns></returns>
-        public static Exception AKServicoTarefaExceptionObter(eAKServicoTarefaException peAKServicoTarefaException, String pCampoNomeAmigavel, String[] pParametros)
+        public static Exception AKServicoTarefaExceptionObter(eAKServicoTarefaException peAKServicoTarefaException, String pCampoNomeAmigavel = "", params String[] pParametros)
         {
             string lMensagem = string.Empty;
 

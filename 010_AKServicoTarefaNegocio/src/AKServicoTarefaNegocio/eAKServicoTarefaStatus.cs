@@ -16,7 +16,8 @@ namespace AKServicoTarefaNegocio
         /// <summary>
         /// Cancelado
         /// </summary>
-        Cancelado = 3
+        Cancelado = 3,
+        Pendente = Ativo, Agendada = Ativo, Executada = Concluido // nomes com que 015 e 016 leem Ativo e Concluido
     }
 
 }

@@ -12,7 +12,7 @@ namespace AKServicoTarefaDados
 
             switch (vBancoDeDadosConfiguracao.bancoDeDadosTipo)
             {
-                case AKBancoDeDados.bancoDeDadosConfiguracao.eBancoDeDadosTipo.sql:
+                case AKBancoDeDados.bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQLServer:
                     mAKServicoTarefaAcaoDados = new AKServicoTarefaAcaoDadosSQL();
                     break;
                 default:

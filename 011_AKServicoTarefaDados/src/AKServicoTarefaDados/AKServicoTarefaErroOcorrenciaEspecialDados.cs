@@ -11,7 +11,7 @@ namespace AKServicoTarefaDados {
 
 
         private IAKServicoTarefaErroOcorrenciaEspecialDados AKServicoTarefaErroOcorrenciaEspecialDados1;
-        public AKServicoTarefaErroOcorrenciaEspecialDados() { switch (bancoDeDadosConfiguracao.obterInstancia().bancoDeDadosTipo) { case bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQL:   { AKServicoTarefaErroOcorrenciaEspecialDados1 = new AKServicoTarefaErroOcorrenciaEspecialDadosSQL(); break; } default: { throw new Exception("Tipo de banco de dados inválido."); } } }
+        public AKServicoTarefaErroOcorrenciaEspecialDados() { switch (bancoDeDadosConfiguracao.obterInstancia().bancoDeDadosTipo) { case bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQLServer:   { AKServicoTarefaErroOcorrenciaEspecialDados1 = new AKServicoTarefaErroOcorrenciaEspecialDadosSQL(); break; } default: { throw new Exception("Tipo de banco de dados inválido."); } } }
 
 
         public  void Adicionar (IAKServicoTarefaErroOcorrenciaEspecial pAKServicoTarefaErroOcorrenciaEspecial) 

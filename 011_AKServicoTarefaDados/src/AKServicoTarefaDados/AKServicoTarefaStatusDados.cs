@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AKBancoDeDados.BancoDeDados.SqlServer;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using AKBancoDeDados;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AKBancoDeDados.BancoDeDados.SqlServer;
 using AKBancoDeDados;
 
 namespace AKServicoTarefaDados

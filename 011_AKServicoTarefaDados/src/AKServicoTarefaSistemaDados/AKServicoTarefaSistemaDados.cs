@@ -18,7 +18,7 @@ namespace AKServicoTarefaDados
             AKBancoDeDados.bancoDeDadosConfiguracao bdd = AKBancoDeDados.bancoDeDadosConfiguracao.obterInstancia();
             switch (bdd.bancoDeDadosTipo)
             {
-                case AKBancoDeDados.bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQLServer1:
+                case AKBancoDeDados.bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQLServer:
 
                     AKServicoTarefaSistemaDados1 = new AKServicoTarefaSistemaDadosSQL();
 

@@ -6,6 +6,7 @@ using System.Data.Common;
 
 namespace AKServicoTarefaDados
 {
+    using AKBancoDeDados = global::AKServicoTarefaDados; // a tabela AKServicoTarefa está no banco AKServicoTarefa, como as demais tabelas de tarefas
     public class AKServicoTarefaDadosSQL : IAKServicoTarefaDados
     {
         public void Atualizar(IAKServicoTarefa pAKServicoTarefa)

@@ -14,7 +14,7 @@ namespace AKServicoTarefaDados
 
             switch (objBancoDeDadosConfiguracao.bancoDeDadosTipo)
             {
-                case AKBancoDeDados.bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQL:
+                case AKBancoDeDados.bancoDeDadosConfiguracao.eBancoDeDadosTipo.SQLServer:
                     AKServicoTarefaErroDados1 = new AKServicoTarefaErroDadosSQL();
                     break;
                 default:
