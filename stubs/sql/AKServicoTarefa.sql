@@ -164,6 +164,29 @@ SELECT procedimentosCriar('AKServicoTarefaAcao',
 SELECT procedimentosCriar('AKServicoTarefa',
     'IdAKServicoTarefa, IdCOMEmpresa, IdAKServicoTarefaAcao, IdAKServicoTarefaStatus, IdProprietario, Data, DataUltimaTentativa, DataProximaTentativa, Erro, EmailEnviado',
     'IdAKServicoTarefaAcao, IdAKServicoTarefaStatus', false);
+SELECT procedimentosCriar('AKServicoTarefaErro', 'IdAKServicoTarefaErro, ErroCodigo, Erro');
+SELECT procedimentosCriar('AKServicoTarefaErroOcorrencia',
+    'IdAKServicoTarefaErroOcorrencia, IdAKServicoTarefa, IdCOMEmpresa, IdAKServicoTarefaErro, Data',
+    'IdAKServicoTarefa, IdCOMEmpresa, IdAKServicoTarefaErro');
+SELECT procedimentosCriar('AKServicoTarefaErroOcorrenciaEspecial',
+    'IdAKServicoTarefaErroOcorrenciaEspecial, IdAKServicoTarefaAcao, IdCOMEmpresa, IdProprietario, IdAKServicoTarefaErro, Data');
+CREATE FUNCTION AKServicoTarefaErroOcorrenciaEspecialObterPorIdAKServicoTarefaAcao("IdAKServicoTarefaAcao" integer)
+RETURNS SETOF AKServicoTarefaErroOcorrenciaEspecial LANGUAGE sql AS $$
+    SELECT * FROM AKServicoTarefaErroOcorrenciaEspecial WHERE IdAKServicoTarefaAcao = "IdAKServicoTarefaAcao" ORDER BY IdAKServicoTarefaErroOcorrenciaEspecial
+$$;
+CREATE FUNCTION AKServicoTarefaErroOcorrenciaEspecialObterPorIdAKServicoTarefaErro("IdAKServicoTarefaErro" integer)
+RETURNS SETOF AKServicoTarefaErroOcorrenciaEspecial LANGUAGE sql AS $$
+    SELECT * FROM AKServicoTarefaErroOcorrenciaEspecial WHERE IdAKServicoTarefaErro = "IdAKServicoTarefaErro" ORDER BY IdAKServicoTarefaErroOcorrenciaEspecial
+$$;
+-- ...RemoverPorIdAKServicoTarefaAcao and ...RemoverPorIdAKServicoTarefaErro are longer than
+-- PostgreSQL's 63-byte names and both cut to the same name: one function serves the two calls,
+-- each of which names only its own parameter.
+CREATE FUNCTION AKServicoTarefaErroOcorrenciaEspecialRemoverPorIdAKServicoTarefaAcao(
+    "IdAKServicoTarefaAcao" integer DEFAULT NULL, "IdAKServicoTarefaErro" integer DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM AKServicoTarefaErroOcorrenciaEspecial
+    WHERE IdAKServicoTarefaAcao = "IdAKServicoTarefaAcao" OR IdAKServicoTarefaErro = "IdAKServicoTarefaErro"
+$$;
 
 -- The task's update leaves its status alone: only AKServicoTarefaStatusAlterar changes it.
 CREATE FUNCTION AKServicoTarefaAtualizar_Part1("IdAKServicoTarefa" integer, "IdCOMEmpresa" text,
