@@ -581,6 +581,7 @@ namespace NORNERIO.Util
 			//Obter o HTML com o Resultado da Consulta
 			StreamReader sr = new StreamReader(webrequest.GetResponse().GetResponseStream(), Encoding.GetEncoding("ISO-8859-1"));
 			result = sr.ReadToEnd();
+			sr.Close();
 			bool temFalha = (!result.Contains("brasao2.gif"));
 			if (temFalha)
 				throw (new Exception("Erro ao completar a consulta. Verifique o código da imagem (Captcha) e o CNPJ"));
