@@ -1,0 +1,8 @@
+namespace LIAzure
+{
+    public enum eLIAzureException : int
+    {
+        EX_ERROINICIALIZACAO,
+        EX_ERROAOOBTERCONTAINER
+    }
+}
