@@ -11,7 +11,7 @@ namespace AKAppAtualizacaoClient
 
     public class ResourceUtil
     {
-        public static Exception ExceptionObter(eAKAppAtualizacaoClientException peExceptionUtil, String pNomeAmigavel, String[] pParametros)
+        public static Exception ExceptionObter(eAKAppAtualizacaoClientException peExceptionUtil, String pNomeAmigavel = "", params String[] pParametros)
         {
             String mensagem = "...";
 
