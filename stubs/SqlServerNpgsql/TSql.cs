@@ -1,5 +1,6 @@
 // Part of the SQL Server stand-in (see SqlServerNpgsqlFactory.cs): turns the T-SQL that the code
-// sends as SQL text into PostgreSQL: SELECT TOP n, GETDATE(), ISNULL, LEN, char(n) and string +.
+// sends as SQL text into PostgreSQL: SELECT TOP n, GETDATE(), ISNULL, LEN, char(n) and string +
+// (beside a string literal, a char(n) or a CASE expression).
 // String literals are left as they are.
 using System.Text.RegularExpressions;
 
@@ -29,7 +30,7 @@ namespace SqlServerNpgsql
             vTrecho = Regex.Replace(vTrecho, @"\bISNULL\s*\(", "COALESCE(", cOpcoes);
             vTrecho = Regex.Replace(vTrecho, @"\bLEN\s*\(", "LENGTH(", cOpcoes);
             vTrecho = Regex.Replace(vTrecho, @"\bCHAR\s*\(\s*(\d+)\s*\)", "CHR($1)", cOpcoes);
-            vTrecho = Regex.Replace(vTrecho, @"(?<=CHR\(\d+\)\s*)\+|\+(?=\s*CHR\()", "||");
+            vTrecho = Regex.Replace(vTrecho, @"(?<=(?:CHR\(\d+\)|\bEND)\s*)\+|\+(?=\s*(?:CHR\(|CASE\b))", "||", cOpcoes);
             if (pAposTexto)
                 vTrecho = Regex.Replace(vTrecho, @"^(\s*)\+", "$1||");
             if (pAntesDeTexto)

@@ -42,6 +42,18 @@ namespace LaudoNetClient
                 case eLaudoNetClientException.EX_EXAMENAOLOCALIZADO:
                     lNensagem = String.Format("Exame '{0}' não localizado.", pParametros[0]);
                     break;
+                case eLaudoNetClientException.MaximumApplicationNumberReached:
+                    lNensagem = String.Format("Limite de solicitações por segundo atingido");
+                    break;
+                case eLaudoNetClientException.UnusualProcessor:
+                    lNensagem = String.Format("Processamento incomum no servidor: {0}", pParametros[0]);
+                    break;
+                case eLaudoNetClientException.Comunicacao:
+                    lNensagem = String.Format("Falha na comunicação com o servidor");
+                    break;
+                case eLaudoNetClientException.ErroServicoIntegracao:
+                    lNensagem = String.Format("Erro no serviço de integração: {0}", pParametros[0]);
+                    break;
                 }
 
             //2-Retornar exceção

@@ -11,6 +11,10 @@ namespace LaudoNetClient
         EX_TOKENINVALIDO,
         EX_ERROAOOBTERCONTAINER,
         EX_FALHAAUTENTICACAO,
-        EX_EXAMENAOLOCALIZADO
+        EX_EXAMENAOLOCALIZADO,
+        MaximumApplicationNumberReached,
+        UnusualProcessor,
+        Comunicacao,
+        ErroServicoIntegracao
         }
 }

@@ -10,6 +10,7 @@ namespace LaudoNetClient
     public enum eAKServicoTarefaSistema : int
     {
         LaudoNet = 1,
+        Cliente = LaudoNet, // nome com que 016 lê LaudoNet
         Financeiro = 2,
     }
 }

@@ -1,0 +1,12 @@
+using System.ServiceProcess;
+
+namespace LaudoNetClientService
+{
+    static class Program
+    {
+        static void Main()
+        {
+            ServiceBase.Run(new Servico());
+        }
+    }
+}
