@@ -8,7 +8,8 @@ namespace LaudoImagemServicosRegistrar.Classes
         LaudoImagemLaudoNetServico,
         LaudoImagemServicoTarefa,
         LaudoImagemFinanceiroServico,
-        LaudoImagemSuporteRemoto
+        LaudoImagemSuporteRemoto,
+        Todos
     }
 
     public enum eParametroExtraInstalacao

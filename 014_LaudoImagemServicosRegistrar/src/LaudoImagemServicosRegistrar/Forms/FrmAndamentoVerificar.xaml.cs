@@ -500,7 +500,8 @@ namespace LaudoImagemServicosRegistrar.Forms
         {
             int i = dgServicos.SelectedIndex;
             if (i == -1) return;
-            bool b = lstVersaoAtual[i].Atualizado;
+            VersaoAtual va = lstVersaoAtual.Find(v => v.AKServico == lstServicosLigados[i].Nome);
+            bool b = va != null && va.Atualizado;
             btnLigarServico.IsEnabled = ((i >= 0) && b);
             btnExeConfig.IsEnabled = ((i >= 0) && b);
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using AKIO;
+using AKIO = NORNERIO.Util;
 using LaudoImagemServicosRegistrar.Classes;
 
 namespace LaudoImagemServicosRegistrar.UC
@@ -46,6 +46,7 @@ namespace LaudoImagemServicosRegistrar.UC
             if (AKIO.AKIO.ArquivoExiste(lcPath) == false)
             {
                 MessageBox.Show(string.Format("Configurações.exe não foi localizado no caminho '{0}'.", lcPath));
+                return;
             }
             WPFUtil.ProcessIniciar(lcPath);
         }

@@ -30,7 +30,7 @@ namespace LaudoImagemServicosRegistrar.UC
         public string PastaMDF_LDF
         {
             get { return _pastaMDF_LDF; }
-            set { _pastaMDF_LDF = string.Format(@"{0}Banco de dados",value); }
+            set { _pastaMDF_LDF = string.Format(@"{0}\Banco de dados",value); }
         }
 
         public List<AKAppCheckBox> ListaAKAppCheckBoxCol
@@ -277,7 +277,7 @@ namespace LaudoImagemServicosRegistrar.UC
                         case eInstaladorServico.LaudoImagemSuporteRemoto:
                             break;
                         case eInstaladorServico.LaudoImagemServicoTarefa:
-                            System.Windows.Controls.TextBox lcSenha = WPFUtil.LocalizarControlPorNome<System.Windows.Controls.TextBox>(this, "txtLaudoImagemAKServicoTarefa");
+                            System.Windows.Controls.TextBox lcSenha = WPFUtil.LocalizarControlPorNome<System.Windows.Controls.TextBox>(this, "txtLaudoImagemServicoTarefa");
                             lcSenha.Text = lcCaminhoSelecionado;
                             _pastaMDF_LDF = lcCaminhoSelecionado;
                             break;

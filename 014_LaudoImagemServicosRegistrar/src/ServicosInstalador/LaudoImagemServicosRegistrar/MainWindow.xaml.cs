@@ -11,6 +11,7 @@ using System.Configuration;
 using System.ServiceProcess;
 using System.Threading;
 using System.Text;
+using AKIO = NORNERIO.Util;
 
 namespace LaudoImagemServicosRegistrar
 {
@@ -104,6 +105,7 @@ namespace LaudoImagemServicosRegistrar
             LIServicosRegistrar1.OnLicencaEndoscopia += new EventHandler(LIServicosRegistrar1_OnLicencaEndoscopia);
 
             UCBancoDeDados1.OnBtnAvancarClick += new EventHandler(UCBancoDeDados1_OnBtnAvancarClick);
+            UCLencaEndoscopia1.OnBtnReinicarInstalacaoClick += new EventHandler(UCLencaEndoscopia1_OnBtnReinicarInstalacaoClick);
 
             UCServicosRegistrar1.OnBtnInstalarClick += new EventHandler(UCServicosRegistrar1_OnBtnInstalarClick);
             UCServicosRegistrar1.OnBtnMesclarClick += new EventHandler(UCServicosRegistrar1_OnBtnMesclarClick);
@@ -481,6 +483,12 @@ namespace LaudoImagemServicosRegistrar
 
         }
 
+        private void UCLencaEndoscopia1_OnBtnReinicarInstalacaoClick(object sender, EventArgs e)
+        {
+            UCLencaEndoscopia1.Visibility = Visibility.Hidden;
+            LIServicosRegistrar1.Iniciar();
+        }
+
         private void UCServicosRegistrar1_OnBtnMesclarClick(object sender, EventArgs e)
         {
             FrmLogMeInDados1 = new Forms.FrmLogMeInDados();
@@ -634,6 +642,8 @@ namespace LaudoImagemServicosRegistrar
             FrmAndamentoVerificar1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             FrmAndamentoVerificar1.Iniciar();
             FrmAndamentoVerificar1.ShowDialog();
+            FrmAndamentoVerificar1.timer1.Enabled = false;
+            FrmAndamentoVerificar1 = null;
         }
 
         private void FrmAndamentoVerificar1_OnFrmAndamentoVerificarBtnOkClick(object sender, EventArgs e)
