@@ -218,3 +218,6 @@ CREATE FUNCTION MinObter("tabelaNome" text, "campoNome" text, "from" text, "wher
 LANGUAGE sql AS $$ SELECT agregadoObter('min', "tabelaNome", "campoNome", "from", "where") $$;
 CREATE FUNCTION SumObter("tabelaNome" text, "campoNome" text, "from" text, "where" text) RETURNS integer
 LANGUAGE sql AS $$ SELECT agregadoObter('sum', "tabelaNome", "campoNome", "from", "where") $$;
+
+-- AcaoExecutada: the row a remote SQL action of the RenbeNia stand-in (RenbeNia.xml, Acoes, IdBD 1) writes.
+CREATE TABLE AcaoExecutada (IdAcao integer, Data timestamp);

@@ -53,3 +53,6 @@ INSERT INTO Exame VALUES
     ('LN0002', 'Ana Maria Souza', '2024-03-05 09:00', 7, 1, NULL, 'P01', 'Convênio Exemplo', 'C01', 1, 250.50,
      false, false, false, false, false, false);
 INSERT INTO Exame_Página VALUES ('LN0001', 1), ('LN0001', 2), ('LN0002', 1);
+
+-- AcaoExecutada: the row a remote SQL action of the RenbeNia stand-in (RenbeNia.xml, Acoes, IdBD 2) writes.
+CREATE TABLE AcaoExecutada (IdAcao integer, Data timestamp);

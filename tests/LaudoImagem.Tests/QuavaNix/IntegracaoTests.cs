@@ -37,7 +37,7 @@ namespace LaudoImagem.Tests
             AKPerfilAppConfig config = integracao.AKPerfilAppConfigObter(token, Empresa, 9);
             Assert.Equal(0, config.Status.Codigo);
             Assert.Equal("5", config.ConfiguracoesCol.Single(c => c.Chave == "MaxAKPerfilAppErros").Valor);
-            Assert.Equal("System.Data.SqlClient", config.ConexoesCol.Single(c => c.Nome == "LaudoImagem").Provider);
+            Assert.Equal("SqlServerNpgsql", config.ConexoesCol.Single(c => c.Nome == "LaudoImagem").Provider);
 
             Aplicativo app = integracao.AKPerfilAppVersaoObter(token, Empresa).Aplicativos.Single(a => a.IdApp == 5);
             Assert.Equal(new[] { 1, 0, 1, 0 }, new[] { app.Major, app.Minor, app.Build, app.Private });

@@ -1,10 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using AKServicoTarefaNegocio;
 
-namespace LaudoImagem.Tests.LaudoNet
+namespace LaudoImagem.Tests
 {
     // A service run as the README runs it (stubs/servico: mono-service, its run config
     // stubs/servicos/<Servico>.exe.config) until disposed: its timer runs its cycles, the first at once.
@@ -43,6 +44,29 @@ namespace LaudoImagem.Tests.LaudoNet
                 Thread.Sleep(500);
             }
             throw new TimeoutException("Tarefa não tentada: " + pTarefa.IdAKServicoTarefa);
+        }
+
+        // Mono's file event log of the services that stubs/servico runs: one numbered file an event.
+        private const string Eventos = "/tmp/laudoimagem/eventlog/Application";
+
+        // The number of the last event logged so far.
+        internal static int EventoUltimoObter()
+        {
+            Directory.CreateDirectory(Eventos);
+            return Directory.GetFiles(Eventos, "*.log").Select(f => int.Parse(Path.GetFileNameWithoutExtension(f))).DefaultIfEmpty().Max();
+        }
+
+        // The events of source pFonte after event pDesde, once one of them ends a cycle (its end or its error; within a minute).
+        internal static string CicloAguardar(string pFonte, int pDesde)
+        {
+            for (int i = 0; i < 120; i++, Thread.Sleep(500))
+            {
+                string vEventos = string.Join("\n", Directory.GetFiles(Eventos, "*.log").Where(f => int.Parse(Path.GetFileNameWithoutExtension(f)) > pDesde)
+                    .Select(File.ReadAllText).Where(t => t.Contains("Source: " + pFonte + "\n")));
+                if (vEventos.Contains("Processo finalizado.") || vEventos.Contains("Ao executar o serviço"))
+                    return vEventos;
+            }
+            throw new TimeoutException("Ciclo não concluído: " + pFonte);
         }
 
         private void Executar(string pAcao)
