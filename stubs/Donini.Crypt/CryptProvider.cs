@@ -1,12 +1,9 @@
 // Stand-in for Donini.Crypt (outside code that NuGet does not serve): the symmetric
-// algorithms of System.Security.Cryptography that a Crypt can use.
+// algorithm of System.Security.Cryptography that a Crypt uses (JalneVio takes the default).
 namespace Donini.Crypt
 {
     public enum CryptProvider
     {
-        Rijndael,
-        RC2,
-        DES,
-        TripleDES
+        Rijndael
     }
 }

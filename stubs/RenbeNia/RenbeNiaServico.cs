@@ -3,7 +3,7 @@
 // publication, finance posting. Written from QuavaNix's classes (the XML each one writes and reads).
 // It answers from the data file it is started with (RenbeNia.xml: companies, their Azure account,
 // apps, SQL actions, backup projects, lookup tables; reread when it changes) and from what clients
-// sent it (published exams, which can then be removed; people, whom Consulta then finds), and
+// sent it (published exams, which can then be removed; people get a new IdPessoa), and
 // appends what they send to <records folder>/<Operation>.xml, one <Registro> a call.
 // What a client acknowledges (restarts, concluded SQL actions and restores) holds for the token it
 // was sent with, so each Login starts again from the data file.
@@ -34,7 +34,7 @@ namespace RenbeNia
 
         // What clients sent, per company: published exams ("empresa|exame") and people ("empresa" -> Pessoa).
         private readonly HashSet<string> _ExamesPublicados = new HashSet<string>();
-        private readonly Dictionary<string, List<XElement>> _Pessoas = new Dictionary<string, List<XElement>>();
+        private int _IdPessoa;
 
         public RenbeNiaServico(string pArquivoDados, string pPastaRegistros)
         {
@@ -221,16 +221,9 @@ namespace RenbeNia
         {
             return Salvar("PessoaIntegrar", pToken, pXmlPessoas, (vSessao, vRequisicao) =>
             {
-                List<XElement> vPessoas;
-                if (!_Pessoas.TryGetValue(vSessao.IdCOMEmpresa, out vPessoas))
-                    _Pessoas[vSessao.IdCOMEmpresa] = vPessoas = new List<XElement>();
                 foreach (XElement lPessoa in vRequisicao.Elements("Pessoa"))
-                {
                     if ((int)lPessoa.Attribute("IdPessoa") == 0)
-                        lPessoa.SetAttributeValue("IdPessoa", vPessoas.Select(p => (int)p.Attribute("IdPessoa")).DefaultIfEmpty().Max() + 1);
-                    vPessoas.RemoveAll(p => p.Attribute("IdPessoa").Value == lPessoa.Attribute("IdPessoa").Value);
-                    vPessoas.Add(lPessoa);
-                }
+                        lPessoa.SetAttributeValue("IdPessoa", ++_IdPessoa);
                 return null;
             });
         }
@@ -241,11 +234,8 @@ namespace RenbeNia
                 new XAttribute("empresa", pEmpresa), new XAttribute("tabela", pTabela), new XAttribute("descricao", pDescricao)));
             return Obter(pToken, pEmpresa, vRaiz, (vSessao, vEmpresa) =>
             {
-                // Items of the table in the data file; the people sent by PessoaIntegrar are table COMPessoa.
+                // Items of the table in the data file.
                 IEnumerable<XElement> vItens = vEmpresa.Elements("Tabela").Where(t => (string)t.Attribute("Id") == pTabela).Elements("item");
-                List<XElement> vPessoas;
-                if (pTabela == ((int)eTabela.COMPessoa).ToString() && _Pessoas.TryGetValue(pEmpresa, out vPessoas))
-                    vItens = vItens.Concat(vPessoas.Select(p => new XElement("item", new XAttribute("id", p.Attribute("IdPessoa").Value), new XAttribute("descricao", p.Attribute("Nome").Value))));
                 vRaiz.Add(vItens.Where(i => ((string)i.Attribute("descricao")).IndexOf(pDescricao, StringComparison.OrdinalIgnoreCase) >= 0).ToList());
                 return null;
             });

@@ -1,7 +1,6 @@
 using System;
 using AKBackupClient;
 using NORNERIO.Util;
-using NORNERIO.Util.AKIOWin32;
 using Xunit;
 
 namespace LaudoImagem.Tests
@@ -14,9 +13,8 @@ namespace LaudoImagem.Tests
             Assert.Equal(@"C:\Backup\Banco", PathHelper.GetDirectoryName(@"C:\Backup\Banco\banco.BAK"));
             Assert.Equal("banco.BAK", PathHelper.GetFileName(@"C:\Backup\Banco\banco.BAK"));
 
-            // a pasta, e não o caminho inteiro, decide: 247 caracteres ficam no AKIO, 248 vão ao AKIOWin32
+            // a pasta, e não o caminho inteiro, decide: 247 caracteres ficam no AKIO (o caminho longo: AKIOWin32Tests)
             Assert.IsType<AKIO>(PathHelper.AKIOObter("/" + new string('p', 246) + "/banco.BAK"));
-            Assert.IsType<AKIOWin32>(PathHelper.AKIOObter("/" + new string('p', 247) + "/banco.BAK"));
         }
     }
 }

@@ -23,6 +23,22 @@ namespace LaudoImagem.Tests
         }
 
         [Fact]
+        public void PastaCompactadaVoltaAoDescompactar()
+        {
+            string vPasta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(vPasta, "exames"));
+            File.WriteAllText(Path.Combine(vPasta, "exames", "exame_01.pdf"), "exame 1");
+            File.WriteAllText(Path.Combine(vPasta, "exames", "exame_02.pdf"), "exame 2");
+
+            new ZIPUtil().PastaCompactar(Path.Combine(vPasta, "exames.ZIP"), Path.Combine(vPasta, "exames"), true);
+            new ZIPUtil().PastaDescompactar(Path.Combine(vPasta, "exames.ZIP"), Path.Combine(vPasta, "volta"), true);
+
+            Assert.Equal("exame 2", File.ReadAllText(Path.Combine(vPasta, "volta", "exame_02.pdf")));
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(vPasta, "volta")).Length);
+            Directory.Delete(vPasta, true);
+        }
+
+        [Fact]
         public void EntradaForaDaPastaDeDestinoERecusada()
         {
             string vPasta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));

@@ -282,13 +282,12 @@ namespace NORNERIO.Azure
 
             var retrieveEntity = TabelaRegistroObter(pPartitionKey, pRowKey);
 
-            CaracteresEspeciaisRemover(retrieveEntity);
-
             var result = new TableResult();
 
             //// Attempt to execute the above delete operation
             if (retrieveEntity != null && retrieveEntity.ETag != null)
             {
+                CaracteresEspeciaisRemover(retrieveEntity);
                 var deleteOperation = TableOperation.Delete(retrieveEntity);
                 result = table.Execute(deleteOperation);
             }

@@ -32,7 +32,6 @@ namespace NORNERIO.BDBackupRestore
 					{
 						while (_DataReader.Read())
 						{
-							_DatabaseFileList = new DatabaseFileList();
 							switch (_DataReader["Type"].ToString())
 							{
 								case "D":
@@ -44,8 +43,8 @@ namespace NORNERIO.BDBackupRestore
 									_DatabaseFileList.PhysicalLogName = _DataReader["PhysicalName"].ToString();
 									break;
 							}
-							_DatabaseFileLists.Add(_DatabaseFileList);
 						}
+						_DatabaseFileLists.Add(_DatabaseFileList);
 						return _DatabaseFileLists;
 					}
 				}

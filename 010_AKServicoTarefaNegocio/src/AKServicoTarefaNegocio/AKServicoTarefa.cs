@@ -91,7 +91,7 @@ namespace AKServicoTarefaNegocio
             String where = String.Format("IdAKServicoTarefaAcao = {0}", pAKServicoTarefa.IdAKServicoTarefaAcao);
             Decimal pqtd = col.ObterColecaoCount(where, "", 0, 1);
             if (pqtd == 0)
-                throw AKServicoTarefaException.AKServicoTarefaExceptionObter(eAKServicoTarefaException.EX_CAMPOINVALIDO,"IdAKServicoTarefaAcao");
+                throw AKServicoTarefaException.AKServicoTarefaExceptionObter(eAKServicoTarefaException.EX_CAMPOINVALIDO,"IdAKServicoTarefaAcao", pAKServicoTarefa.IdAKServicoTarefaAcao.ToString());
         }
 
         public void ValidarIdAKServicoTarefaStatus(AKServicoTarefa pAKServicoTarefa)
@@ -100,7 +100,7 @@ namespace AKServicoTarefaNegocio
             String where = String.Format("IdAKServicoTarefaStatus = {0}", pAKServicoTarefa.IdAKServicoTarefaStatus);
             Decimal pqtd = col.ObterColecaoCount(where, "", 0, 1);
             if (pqtd == 0)
-                throw AKServicoTarefaException.AKServicoTarefaExceptionObter(eAKServicoTarefaException.EX_CAMPOINVALIDO,"IdAKServicoTarefaStatus");
+                throw AKServicoTarefaException.AKServicoTarefaExceptionObter(eAKServicoTarefaException.EX_CAMPOINVALIDO,"IdAKServicoTarefaStatus", pAKServicoTarefa.IdAKServicoTarefaStatus.ToString());
         }
 
         public void ValidarIdProprietario(

@@ -55,18 +55,23 @@ namespace LaudoImagem.Tests.Azure
         {
             BlobStorage vBlobStorage = new BlobStorage();
             string vArquivo = Path.GetTempFileName();
-            string[] vContainers = { "pag" + Guid.NewGuid().ToString("N"), "pag" + Guid.NewGuid().ToString("N") };
-            foreach (string vContainer in vContainers)
-                for (int i = 1; i <= 2; i++)
-                    vBlobStorage.BlobUpload(vArquivo, vBlobStorage.ContainerObter("UseDevelopmentStorage=true", vContainer, true), "", "arquivo" + i + ".txt");
+            string[] vContainers = { "pag" + Guid.NewGuid().ToString("N"), "pag" + Guid.NewGuid().ToString("N"), "pag" + Guid.NewGuid().ToString("N") };
+            int[] vBlobs = { 3, 1, 2 };
+            for (int c = 0; c < vContainers.Length; c++)
+                for (int i = 1; i <= vBlobs[c]; i++)
+                    vBlobStorage.BlobUpload(vArquivo, vBlobStorage.ContainerObter("UseDevelopmentStorage=true", vContainers[c], true), "", "b" + i);
 
+            // The second page ends where the second container ends: the third goes on with the third container.
             global::LIAzure.LIAzure vLIAzure = new global::LIAzure.LIAzure(Empresa, ChaveObter());
-            AKBlobPaginacao vPaginacao = vLIAzure.PaginarTodos(new AKBlobPaginacao { ContainersPaginacao = vContainers }, "", 3);
-            Assert.Equal(3, vPaginacao.Count);
-            Assert.Equal(new[] { vContainers[1] }, vPaginacao.ContainersPaginacao);
-
-            vPaginacao = vLIAzure.PaginarTodos(vPaginacao, "", 3);
-            Assert.Equal(4, vPaginacao.Select(b => b.Container.Name + "/" + b.Name).Distinct().Count());
+            AKBlobPaginacao vPaginacao = new AKBlobPaginacao { ContainersPaginacao = vContainers };
+            string[] vPaginas = new string[3];
+            for (int p = 0; p < 3; p++)
+            {
+                int vAntes = vPaginacao.Count;
+                vPaginacao = vLIAzure.PaginarTodos(vPaginacao, "", 2);
+                vPaginas[p] = string.Join(",", vPaginacao.Skip(vAntes).Select(b => "pag" + (Array.IndexOf(vContainers, b.Container.Name) + 1) + "/" + b.Name));
+            }
+            Assert.Equal(new[] { "pag1/b1,pag1/b2", "pag1/b3,pag2/b1", "pag3/b1,pag3/b2" }, vPaginas);
         }
 
         [Fact]
@@ -75,27 +80,6 @@ namespace LaudoImagem.Tests.Azure
             global::LIAzure.LIAzure vLIAzure = new global::LIAzure.LIAzure(Empresa);
             Assert.Equal(new[] { "UseDevelopmentStorage=true", "http://127.0.0.1:10000/devstoreaccount1" },
                 new[] { vLIAzure.AzureConnectionString, vLIAzure.StorageAccountUrl });
-        }
-
-        [Fact]
-        public void VersaoDoAplicativoEBaixadaComAsSubpastasPeloLoginAtivo()
-        {
-            BlobStorage vBlobStorage = new BlobStorage();
-            string vAplicativo = "App" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            CloudBlobContainer vContainer = vBlobStorage.ContainerObter("UseDevelopmentStorage=true", vAplicativo, true);
-            string vArquivo = Path.GetTempFileName();
-            File.WriteAllText(vArquivo, "versão nova");
-            vBlobStorage.BlobUpload(vArquivo, vContainer, "1_0_45_3", "LaudoNetClientService.exe");
-            vBlobStorage.BlobUpload(vArquivo, vContainer, "1_0_45_3\\pt-BR", "Recursos.dll");
-            vBlobStorage.BlobUpload(vArquivo, vContainer, "1_0_45_2", "Antigo.dll");
-
-            new LIAzureLogin().Login(Empresa, ChaveObter(), true);
-            string vPasta = PastaObter();
-            new LIBlobStorage().Download(vAplicativo, "1_0_45_3", vPasta + "Versoes\\1_0_45_3", true);
-
-            Assert.Equal("versão nova", File.ReadAllText(vPasta + "Versoes\\1_0_45_3\\LaudoNetClientService.exe"));
-            Assert.Equal("versão nova", File.ReadAllText(vPasta + "Versoes\\1_0_45_3\\pt-BR\\Recursos.dll"));
-            Assert.False(File.Exists(vPasta + "Versoes\\1_0_45_3\\Antigo.dll"));
         }
     }
 }

@@ -72,6 +72,7 @@ namespace LaudoImagem.Tests.Azure
             Assert.Equal(2, vTabela.Paginar(new TableQuery<Registro>().Take(3), ref vToken).Count);
 
             vTabela.TabelaRegistroRemover("C:\\pasta", "a#1");
+            Assert.Null(vTabela.TabelaRegistroRemover("C:\\pasta", "a#99").Result);
             Assert.Null(vTabela.TabelaRegistroObter("C:\\pasta", "a#1").PartitionKey);
             Assert.Equal(4, vTabela.TabelaRegistrosObter(new TableQuery<Registro>()).Count);
             Assert.True(vTabela.TabelaRemover());

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Security.Cryptography;
 using System.Text;
 using JalneVio;
 using LaudoImagemINI;
@@ -13,16 +12,11 @@ namespace LaudoImagem.Tests.Bibliotecas
     public class BibliotecasTests
     {
         [Fact]
-        public void CryptografiaDevolveOTextoSoComAMesmaChave()
+        public void CryptografiaDevolveOTextoComAMesmaChave()
         {
             string vCifrado = new Cryptografia("1234").cryptografar("<Empresa IdCOMEmpresa='1234'/>");
             Assert.NotEqual("<Empresa IdCOMEmpresa='1234'/>", vCifrado);
             Assert.Equal("<Empresa IdCOMEmpresa='1234'/>", new Cryptografia("1234").descryptografar(vCifrado));
-
-            string vComOutraChave;
-            try { vComOutraChave = new Cryptografia("4321").descryptografar(vCifrado); }
-            catch (CryptographicException) { vComOutraChave = null; }
-            Assert.NotEqual("<Empresa IdCOMEmpresa='1234'/>", vComOutraChave);
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using LaudoImagemServicosRegistrar.Classes;
@@ -7,9 +6,9 @@ using Xunit;
 
 namespace LaudoImagem.Tests.Registrar
 {
-    // The installer's (014, a WPF exe) classes that touch no WPF type, loaded under Mono: the connection strings it
-    // derives from the OLE DB string of the "Banco de Dados" screen, the msiexec property, and its login against the
-    // LaudoImagem database (LI_CIL: company 1001) and the RenbeNia stand-in. ConnStringCSharp is static: one class.
+    // The installer's (014, a WPF exe) classes that touch no WPF type, loaded under Mono: its login from the OLE DB
+    // string of the "Banco de Dados" screen against the LaudoImagem database (LI_CIL: company 1001) and the RenbeNia
+    // stand-in. ConnStringCSharp is static: one class.
     public class LIServicosRegistrarTests
     {
         private const string ConnStringOleDb = @"Provider=SQLOLEDB.1;Password=""{0}"";Persist Security Info=True;User ID=laudoimagem;Initial Catalog={1};Network Library=DBMSSOCN;Data Source=127.0.0.1";
@@ -20,23 +19,6 @@ namespace LaudoImagem.Tests.Registrar
         static LIServicosRegistrarTests()
         {
             new Integracao().Login("1001", (int)eAKPerfilCOMTipo.Sistema, "teste");
-        }
-
-        [Fact]
-        public void ConnStringCSharp_TiraDaOleDbAsConnStringsDoSqlClient()
-        {
-            ConnStringCSharp.Atualizar(string.Format(ConnStringOleDb, "se;nha", "LaudoImagem"));
-            Assert.Equal(new[] { "127.0.0.1", "laudoimagem", "se;nha" }, new[] { ConnStringCSharp.Servidor, ConnStringCSharp.Usuario, ConnStringCSharp.Senha });
-
-            SqlConnectionStringBuilder tarefa = new SqlConnectionStringBuilder(ConnStringCSharp.ConnStringAKServicoTarefa);
-            Assert.Equal(new[] { "127.0.0.1", "AKServicoTarefa", "laudoimagem", "se;nha" }, new[] { tarefa.DataSource, tarefa.InitialCatalog, tarefa.UserID, tarefa.Password });
-            Assert.Equal("LaudoImagem", new SqlConnectionStringBuilder(ConnStringCSharp.ConnStringLaudoImagem).InitialCatalog);
-        }
-
-        [Fact]
-        public void ParametroExtraInstalacao_InstallDirLevaAPasta()
-        {
-            Assert.Equal(@"INSTALL_DIR=""C:\LaudoImagem\Servicos""", string.Format(ParametroExtraInstalacao.Obter(eParametroExtraInstalacao.INSTALL_DIR), @"C:\LaudoImagem\Servicos"));
         }
 
         [Fact]

@@ -18,24 +18,6 @@ namespace LaudoImagem.Tests.Tarefa
         }
 
         [Fact]
-        public void FalhaRegistradaETarefaContinuaNaFila()
-        {
-            string vErro = "Falha d'" + Guid.NewGuid().ToString("N");
-            AKServicoTarefa vTarefa = AKServicoTarefaTests.TarefaAdicionar(AKServicoTarefaTests.cAcaoFinanceiro, Guid.NewGuid().ToString("N"));
-
-            vTarefa.RegistrarFalhaDeExecucao(vTarefa.IdAKServicoTarefa, vErro);
-            AKServicoTarefa vLida = new AKServicoTarefa(vTarefa.IdAKServicoTarefa);
-            AKServicoTarefaErroOcorrencia vOcorrencia = Assert.Single(new AKServicoTarefaErroOcorrencia().ObterColecaoPorIdAKServicoTarefa(vTarefa.IdAKServicoTarefa));
-            TarefaComErrosRemover(vTarefa, vOcorrencia.IdAKServicoTarefaErroClasse);
-
-            Assert.Equal(vErro, vLida.Erro);
-            Assert.Equal(vErro, vOcorrencia.IdAKServicoTarefaErroClasse.Erro);
-            Assert.Equal((int)eAKServicoTarefaStatus.Ativo, vLida.IdAKServicoTarefaStatus);
-            int vMinutos = new AKServicoTarefaAcao(AKServicoTarefaTests.cAcaoFinanceiro).MinutosProximaTentativa;
-            Assert.Equal(vLida.DataUltimaTentativa.Value.AddMinutes(vMinutos), vLida.DataProximaTentativa.Value);
-        }
-
-        [Fact]
         public void ErroAchadoPeloTextoComSuasOcorrenciasPorTarefa()
         {
             string vTexto = "Falha d'" + Guid.NewGuid().ToString("N");

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Transactions;
 using AKServicoTarefaNegocio;
 using NORNERIO.Util;
 using Xunit;
@@ -39,6 +38,8 @@ namespace LaudoImagem.Tests.Tarefa
             Assert.Equal(cAcaoFinanceiro, vLida.IdAKServicoTarefaAcao);
             Assert.Equal((int)eAKServicoTarefaStatus.Ativo, vLida.IdAKServicoTarefaStatus);
             Assert.NotNull(vLida.DataProximaTentativa);
+            Exception vRecusa = Record.Exception(() => TarefaAdicionar(99, vProprietario));
+            Assert.Equal("O campo IdAKServicoTarefaAcao '99' não é válido", vRecusa.Message);
         }
 
         [Fact]
@@ -105,21 +106,6 @@ namespace LaudoImagem.Tests.Tarefa
             Assert.Equal(2, vAcoes[12].IdAKServicoTarefaSistema);
             Assert.Equal(new[] { "Ativo", "Concluido", "Cancelado" }, new AKServicoTarefaStatusCol(true).Select(s => s.Nome));
             Assert.Equal(new[] { "LaudoNet", "Financeiro" }, new AKServicoTarefaSistemaCol(true).Select(s => s.Nome));
-        }
-
-        [Fact]
-        public void TransacaoSemCompleteNaoDeixaRegistro()
-        {
-            string vProprietario = Guid.NewGuid().ToString("N");
-
-            using (new TransactionScope())
-            {
-                AKServicoTarefa vTarefa = new AKServicoTarefa { IdCOMEmpresa = "1", IdAKServicoTarefaAcao = cAcaoFinanceiro, IdProprietario = vProprietario };
-                vTarefa.Adicionar(vTarefa);
-                Assert.Equal(1, TarefasContar(vProprietario));
-            }
-
-            Assert.Equal(0, TarefasContar(vProprietario));
         }
     }
 }

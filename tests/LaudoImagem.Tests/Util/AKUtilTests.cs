@@ -76,6 +76,9 @@ namespace LaudoImagem.Tests.Util
             Exception vErro = Assert.Throws<Exception>(() => AKIO.ArquivoCopiar(Path.Combine(vPasta, "nao.txt"), Path.Combine(vPasta, "d.txt")));
             Assert.Contains("copiar o arquivo", vErro.Message);
             Assert.Equal("EX_ARQUIVONAOENCONTRADO", vErro.Data["AKErro"]);
+            vErro = Assert.Throws<Exception>(() => AKIO.ArquivoCriar(Path.Combine(vPasta, "nao", "a.txt"), "x", Encoding.UTF8));
+            Assert.Equal("Pasta ou disco não existe ao criar o arquivo '" + Path.Combine(vPasta, "nao", "a.txt") + "'.", vErro.Message);
+            Assert.Equal("EX_NOMEVAZIOOUINVALIDO", Assert.Throws<Exception>(() => AKIO.PastaCriar("")).Data["AKErro"]);
 
             AKIO.ArquivoRemover(vArquivo);
             Assert.False(AKIO.ArquivoExiste(vArquivo));

@@ -67,7 +67,7 @@ namespace AKBackupClient
                     {
                         foreach (string filePath in arquivosPath)
                         {
-                            string sNomeArquivo = System.Text.RegularExpressions.Regex.Replace(filePath, @"^.*\\", string.Empty);
+                            string sNomeArquivo = System.Text.RegularExpressions.Regex.Replace(filePath, @"^.*[\\/]", string.Empty);
                             ZipFileExtensions.CreateEntryFromFile(zip, filePath, sNomeArquivo);
                         }
                     }

@@ -263,7 +263,7 @@ namespace LIAzure
                 if (!paginar)
                 {
                     //Caso a paginação não ainda não esgotou e o maximo de registros foi esgotado, efetuar atualização do ContainersPaginacao, ex: CtC1 | CtC2 | CtC3, será atualizado para CtC2 | CtC3, com isso não precisa mandar filtrar do CtC1 novamente na próxima chamada
-                    if ((indexContainer <= pAKBlobPaginacao.ContainersPaginacao.Length) && (pAKBlobPaginacao.CurrentBlobResultSegment.ContinuationToken != null))
+                    if (indexContainer < pAKBlobPaginacao.ContainersPaginacao.Length)
                     {
                         pAKBlobPaginacao.ContainersPaginacao = ArrayAtualizar(pAKBlobPaginacao.ContainersPaginacao, indexContainer);
                     }

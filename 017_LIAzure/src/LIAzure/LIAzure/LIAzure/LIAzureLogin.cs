@@ -13,11 +13,6 @@ namespace LIAzure
             get { return _LIAzureLoginAtivo; }
         }
 
-        public void Login(string pIdCOMEmpresa, string pChave)
-        {
-            Login(pIdCOMEmpresa, pChave, false);
-        }
-
         /// <param name="pForcarLogin">Refaz o login mesmo que a empresa já tenha um login ativo.</param>
         public void Login(string pIdCOMEmpresa, string pChave, bool pForcarLogin)
         {
