@@ -245,7 +245,7 @@ namespace NORNERIO.Azure
         {     
             CloudQueue queue = GetQueue();
             CloudQueueMessage message = new CloudQueueMessage(pMensagem);
-            queue.AddMessageAsync(message);
+            queue.AddMessageAsync(message).GetAwaiter().GetResult();
         }
 
         private CloudQueueClient GetQueueClient()
