@@ -214,7 +214,7 @@ namespace NORNERIO.Azure
 
         public void BlobDownload(CloudBlockBlob pCloudBlockBlob, string pPastaArquivoDestino)
         {
-            using (FileStream stream = File.OpenWrite(pPastaArquivoDestino))
+            using (FileStream stream = new FileStream(pPastaArquivoDestino, FileMode.Create, FileAccess.Write))
             {
                 pCloudBlockBlob.DownloadToStream(stream, null, null, null);
             }
@@ -279,11 +279,18 @@ namespace NORNERIO.Azure
             BlobContinuationToken pBlobContinuationToken = null;
             BlobResultSegment segment;
             CloudBlobContainer container = this.ContainerObter(pCloudBlobClient, pContainerNome);
-            segment = this.ContainerListar(container, "", 0, pBlobContinuationToken);
-            foreach (CloudBlockBlob item in segment.Results)
+            long totalBytes = 0;
+            do
             {
-                growByteBy += Convert.ToInt32(item.Properties.Length);
+                segment = this.ContainerListar(container, "", 0, pBlobContinuationToken);
+                foreach (CloudBlob item in segment.Results.OfType<CloudBlob>())
+                {
+                    totalBytes += item.Properties.Length;
+                }
+                pBlobContinuationToken = segment.ContinuationToken;
             }
+            while (pBlobContinuationToken != null);
+            growByteBy = (int)Math.Min(totalBytes, int.MaxValue);
             return growByteBy;
         }
 
@@ -319,8 +326,7 @@ namespace NORNERIO.Azure
             BlobContinuationToken pBlobContinuationToken = null;
             BlobResultSegment segment;
             CloudBlobContainer container = this.ContainerObter(pCloudBlobClient, pContainerNome);
-            segment = this.ContainerListar(container, "", 0, pBlobContinuationToken);
-            growByteBy = segment.Results.Count<IListBlobItem>();
+            growByteBy = container.ListBlobs(null, true, BlobListingDetails.None, null, null).Count<IListBlobItem>();
             return growByteBy;
         }
 
