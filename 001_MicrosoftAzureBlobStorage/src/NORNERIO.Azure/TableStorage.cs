@@ -137,11 +137,14 @@ namespace NORNERIO.Azure
 
                 pContinuationToken = seg.ContinuationToken;
 
-                if ((seg.Results.Count < query.TakeCount))
-                    query.Take(query.TakeCount - seg.Results.Count);
+                if ((retorno.Count < queryTake))
+                    query.Take(queryTake - retorno.Count);
 
 
-            } while ((seg.ContinuationToken != null) && (seg.Results.Count < queryTake));
+            } while ((seg.ContinuationToken != null) && (retorno.Count < queryTake));
+
+            if (queryTake > 0)
+                query.Take(queryTake);
 
             return retorno;
         }
@@ -329,16 +332,11 @@ namespace NORNERIO.Azure
             
             TableOperation retrieveOperation = TableOperation.Retrieve<T>(pPartitionKey, pRowKey);
 
-            var result = pTable.BeginExecute(retrieveOperation, new AsyncCallback(TabelaRegistroAsyncCallBack), pTable);
+            var result = pTable.BeginExecute(retrieveOperation, null, pTable);
 
+            TableResult resultadoObtido = pTable.EndExecute(result);
 
-            while (retrievedResult == null)
-            {
-            }
-
-
-            T entity = (T)retrievedResult.Result;
-            retrievedResult = null;
+            T entity = (T)resultadoObtido.Result;
 
             if (entity != null)
             {
