@@ -134,20 +134,26 @@ namespace NORNERIO.BDBackupRestore
 					_Connection.Open();
 					_Command.CommandText = _SetSingleUser;
 					_Command.ExecuteNonQuery();
-					if (pBDRestore.BackupTipo == eBackupTipo.Diferencial)
+					try
 					{
-						_Command.CommandText = string.Format("RESTORE DATABASE [{0}] FROM DISK = @CaminhoCompletoDoBackupCompleto WITH REPLACE, NORECOVERY, CHECKSUM, MOVE @DadosNomeLogico TO @DadosNomeFisico, MOVE @LogNomeLogico TO @LogNomeFisico", _BancoDeDadosDelimitado);
-						_Command.ExecuteNonQuery();
-						_Command.CommandText = string.Format("RESTORE DATABASE [{0}] FROM DISK = @CaminhoCompletoDoBackupDiferencial WITH RECOVERY, CHECKSUM, MOVE @DadosNomeLogico TO @DadosNomeFisico, MOVE @LogNomeLogico TO @LogNomeFisico", _BancoDeDadosDelimitado);
+						if (pBDRestore.BackupTipo == eBackupTipo.Diferencial)
+						{
+							_Command.CommandText = string.Format("RESTORE DATABASE [{0}] FROM DISK = @CaminhoCompletoDoBackupCompleto WITH REPLACE, NORECOVERY, CHECKSUM, MOVE @DadosNomeLogico TO @DadosNomeFisico, MOVE @LogNomeLogico TO @LogNomeFisico", _BancoDeDadosDelimitado);
+							_Command.ExecuteNonQuery();
+							_Command.CommandText = string.Format("RESTORE DATABASE [{0}] FROM DISK = @CaminhoCompletoDoBackupDiferencial WITH RECOVERY, CHECKSUM, MOVE @DadosNomeLogico TO @DadosNomeFisico, MOVE @LogNomeLogico TO @LogNomeFisico", _BancoDeDadosDelimitado);
+							_Command.ExecuteNonQuery();
+						}
+						else
+						{
+							_Command.CommandText = string.Format("RESTORE DATABASE [{0}] FROM DISK = @CaminhoCompletoDoBackupCompleto WITH REPLACE, CHECKSUM, MOVE @DadosNomeLogico TO @DadosNomeFisico, MOVE @LogNomeLogico TO @LogNomeFisico", _BancoDeDadosDelimitado);
+							_Command.ExecuteNonQuery();
+						}
+					}
+					finally
+					{
+						_Command.CommandText = string.Format("IF EXISTS (SELECT name FROM master.sys.databases WHERE name = @BancoDeDados) ALTER DATABASE [{0}] SET MULTI_USER", _BancoDeDadosDelimitado);
 						_Command.ExecuteNonQuery();
 					}
-					else
-					{
-						_Command.CommandText = string.Format("RESTORE DATABASE [{0}] FROM DISK = @CaminhoCompletoDoBackupCompleto WITH REPLACE, CHECKSUM, MOVE @DadosNomeLogico TO @DadosNomeFisico, MOVE @LogNomeLogico TO @LogNomeFisico", _BancoDeDadosDelimitado);
-						_Command.ExecuteNonQuery();
-					}
-					_Command.CommandText = string.Format("ALTER DATABASE [{0}] SET MULTI_USER", _BancoDeDadosDelimitado);
-					_Command.ExecuteNonQuery();
 				}
 			}
 			catch (Exception e)
