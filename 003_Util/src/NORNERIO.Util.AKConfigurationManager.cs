@@ -155,6 +155,7 @@ namespace NORNERIO.Util
 
                 //salva alteração
                 lConfig.Save(ConfigurationSaveMode.Modified);
+                ConfigurationManager.RefreshSection("connectionStrings");
             }
             catch (Exception e)
             {
