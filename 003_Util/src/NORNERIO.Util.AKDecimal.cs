@@ -84,7 +84,7 @@ namespace NORNERIO.Util
         public static decimal Converter(string pValor, decimal pValorPadrao, string pCultureInfoName)
         {
             System.Globalization.CultureInfo lCultureInfo = System.Globalization.CultureInfo.CreateSpecificCulture(pCultureInfoName);
-            System.Globalization.NumberStyles lNumberStyles = System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowThousands;
+            System.Globalization.NumberStyles lNumberStyles = System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowThousands | System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite;
             decimal lValor;
             if (!decimal.TryParse(pValor, lNumberStyles, lCultureInfo, out lValor)) return pValorPadrao;
             return lValor;

@@ -75,7 +75,7 @@ namespace NORNERIO.Util
         public static decimal Converter(string pValor, decimal pValorPadrao, string pCultureInfoName)
         {
             System.Globalization.CultureInfo hCultureInfo = System.Globalization.CultureInfo.CreateSpecificCulture(pCultureInfoName);
-            System.Globalization.NumberStyles hEstilo = System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowThousands;
+            System.Globalization.NumberStyles hEstilo = System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowThousands | System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite;
 
             decimal hDecimal;
             if (!decimal.TryParse(pValor, hEstilo, hCultureInfo, out hDecimal))
