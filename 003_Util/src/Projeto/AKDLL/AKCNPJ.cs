@@ -440,7 +440,7 @@ namespace NORNERIO.Util
 				posFinal += StrFinal.Length;
 
 			int len = posFinal - posInicio - StrFinal.Length;
-			if ((posFinal > posInicio) && len > 0)
+			if ((posInicio >= 0) && (posFinal > posInicio) && len > 0)
 				return Str.Substring(posInicio, len);
 			else
 				return "";
