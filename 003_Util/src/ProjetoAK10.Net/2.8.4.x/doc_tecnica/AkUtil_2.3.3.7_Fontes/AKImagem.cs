@@ -39,11 +39,16 @@ namespace NORNERIO.Util
 
 
       ImageCodecInfo[] eIce = ImageCodecInfo.GetImageEncoders();
+      ImageCodecInfo eCodec = eIce[1];
+      foreach (ImageCodecInfo eItem in eIce)
+      {
+        if (pImagemFormato != null && eItem.FormatID == pImagemFormato.Guid) { eCodec = eItem; break; }
+      }
 
       EncoderParameters eEP = new EncoderParameters(1);
       eEP.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
 
-      oImagem.Save(pImagemDestino, eIce[1], eEP);
+      oImagem.Save(pImagemDestino, eCodec, eEP);
     }
     #endregion
 
