@@ -230,7 +230,8 @@ namespace NORNERIO.Util
         /// </summary>
         public static string ObterNomeUnico()
         {
-            string Unique = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            DateTime Agora = DateTime.Now;
+            string Unique = Agora.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
 
             return Unique;
         }
