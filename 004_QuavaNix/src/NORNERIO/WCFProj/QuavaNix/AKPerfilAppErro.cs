@@ -46,7 +46,7 @@ namespace QuavaNix
             retornoPerfilApp.AppendFormat("IdAKPerfilApp='{0}' ", IdAKPerfilApp);
             retornoPerfilApp.AppendFormat("Arquivo='{0}' ", NORNERIO.Util.AKString.TextoParaXML(this.Arquivo));
             retornoPerfilApp.AppendFormat("Versao='{0}' ", NORNERIO.Util.AKString.TextoParaXML(this.Versao));
-            retornoPerfilApp.AppendFormat("Data='{0}' ", NORNERIO.Util.AKData.DataParaSQL(this.Data.Value));
+            retornoPerfilApp.AppendFormat("Data='{0}' ", this.Data.HasValue ? NORNERIO.Util.AKData.DataParaSQL(this.Data.Value) : string.Empty);
             retornoPerfilApp.AppendFormat("Erro='{0}' ", NORNERIO.Util.AKString.TextoParaXML(this.Erro));
             retornoPerfilApp.AppendFormat("StackTrace='{0}' ", NORNERIO.Util.AKString.TextoParaXML(this.StackTrace));
             retornoPerfilApp.AppendFormat("Identificador='{0}'>", NORNERIO.Util.AKString.TextoParaXML(this.Identificador));
