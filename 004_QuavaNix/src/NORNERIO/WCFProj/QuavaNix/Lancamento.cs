@@ -60,7 +60,7 @@ namespace QuavaNix
             var retornoLancamento = new System.Text.StringBuilder();
             retornoLancamento.Append("<Lancamento ");
             retornoLancamento.AppendFormat("Codigo='{0}' ", AKString.TextoParaXML(this.Codigo));
-            retornoLancamento.AppendFormat("Data='{0}' ", AKData.DataParaSQL(this.Data.Value));
+            retornoLancamento.AppendFormat("Data='{0}' ", this.Data.HasValue ? AKData.DataParaSQL(this.Data.Value) : string.Empty);
             retornoLancamento.AppendFormat("Descricao='{0}' ", AKString.TextoParaXML(this.Descricao));
             retornoLancamento.AppendFormat("Valor='{0}' ", AKDecimal.DecimalParaSQL(this.Valor));
 
