@@ -53,8 +53,8 @@ namespace QuavaNix
             vStr.Append("<Dia ");
             vStr.AppendFormat("DiaDaSemana='{0}' ", this.DiaDaSemana);
             vStr.AppendFormat("IdBackupDBTipo='{0}' ", this.IdBackupDBTipo);
-            vStr.AppendFormat("Inicio='{0}' ", AKData.DataParaSQL(this.Inicio.Value));
-            vStr.AppendFormat("Fim='{0}' ", AKData.DataParaSQL(this.Fim.Value));
+            vStr.AppendFormat("Inicio='{0}' ", this.Inicio.HasValue ? AKData.DataParaSQL(this.Inicio.Value) : "");
+            vStr.AppendFormat("Fim='{0}' ", this.Fim.HasValue ? AKData.DataParaSQL(this.Fim.Value) : "");
             vStr.AppendFormat("Quantidade='{0}'/>", this.Quantidade);
             return vStr.ToString();
         }
