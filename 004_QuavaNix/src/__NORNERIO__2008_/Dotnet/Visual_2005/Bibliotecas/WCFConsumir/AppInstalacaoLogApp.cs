@@ -87,7 +87,7 @@ namespace QuavaNix
             xml.AppendFormat("Minor='{0}' ", Minor);
             xml.AppendFormat("Build='{0}' ", Build);
             xml.AppendFormat("Private='{0}' ", Private);
-            xml.AppendFormat("Data='{0}' ", AKData.DataParaSQL(Data.Value));
+            xml.AppendFormat("Data='{0}' ", Data.HasValue ? AKData.DataParaSQL(Data.Value) : String.Empty);
             if (EInicio)
             {
                 xml.Append("EInicio='1'");
