@@ -513,12 +513,6 @@ namespace AKAppAtualizacaoClient
 
                     if (vAplicativo.IdApp == (int)eAKPerfilApp.AKAppAtualizacaoServico)
                     {
-                        vAplicativo.Major = 1;
-                        vAplicativo.Minor = 0;
-                        vAplicativo.Build = 0;
-                        vAplicativo.Private = 4;
-
-
                         vAKAppAtualizacaoServico_Aplicativo = vAplicativo;
 
                         if ((vAKService.MajorVersion < vAplicativo.Major) || ((vAKService.MajorVersion == vAplicativo.Major) && (vAKService.MinorVersion < vAplicativo.Minor)) ||
@@ -879,7 +873,7 @@ namespace AKAppAtualizacaoClient
                     vExecutarConcluir.IdCOMEmpresa = pIdCOMEmpresa;
                     vExecutarConcluir.Status.Codigo = 0;
                     vExecutarConcluir.Status.Mensagem = string.Empty;
-                    vIntegracao.AKExecutarConcluir(pToken, vExecutarConcluir);
+                    vExecutarConcluir = vIntegracao.AKExecutarConcluir(pToken, vExecutarConcluir);
 
                     if (vExecutarConcluir.Status.Codigo != 0)
                     {
