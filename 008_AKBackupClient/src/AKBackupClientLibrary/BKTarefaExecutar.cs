@@ -370,7 +370,7 @@ namespace AKBackupClient
 				BKBDIndicador bkBDIndicador = new BKBDIndicador(item.Servidor, item.BancoDeDados);
 				if (bkBDIndicador.PartitionKey.Length > 0 && bkBDIndicador.DataUltimoBackup >= hrBackupDoIntervalo)
 				{
-					return;
+					continue;
 				}
 				if (backupTipo == eBAKBackupDBTipo.Diferencial)
 				{
@@ -994,6 +994,10 @@ namespace AKBackupClient
 			while (totalDeRegistrosNaTabelaAtuais < bKArquivosCol.Count)
 			{
 				BKArquivosRestorePopular(bKArquivosCol, bKArquivosRestoreCol, pBKRestoreArquivosObter, Azure_MyTable, pToken, pChave, pIdCOMEmpresa);
+				if (BKRestoreArquivosProjetoDiferente(pBKRestoreArquivosObter, pToken, pChave, pIdCOMEmpresa))
+				{
+					return;
+				}
 				bKArquivosRestoreCol = new BKArquivosRestoreCol(query);
 				totalDeRegistrosNaTabelaAtuais = bKArquivosRestoreCol.Count;
 			}
