@@ -89,7 +89,7 @@ namespace LaudoImagemINI
                                         secaoAuxiliar = "ROOT";
                                     }
                                     singleSecaoChave.Secao = secaoAuxiliar;
-                                    singleSecaoChave.Chave = tokens[0];
+                                    singleSecaoChave.Chave = tokens[0].Trim();
                                     chaveValorAuxiliar = null;
                                     if (tokens.Length > 1)
                                     {
@@ -143,7 +143,7 @@ namespace LaudoImagemINI
                                 secaoAuxiliar = "ROOT";
                             }
                             singleSecaoChave.Secao = secaoAuxiliar;
-                            singleSecaoChave.Chave = tokens[0];
+                            singleSecaoChave.Chave = tokens[0].Trim();
                             chaveValorAuxiliar = null;
                             if (tokens.Length > 1)
                             {
