@@ -498,7 +498,8 @@ namespace LaudoImagemServicosRegistrar.Forms
 
         private void dgServicos_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            int i = dgServicos.SelectedIndex;
+            System.Windows.Controls.DataGridRow linha = System.Windows.Controls.ItemsControl.ContainerFromElement(dgServicos, e.OriginalSource as DependencyObject) as System.Windows.Controls.DataGridRow;
+            int i = linha != null ? linha.GetIndex() : dgServicos.SelectedIndex;
             if (i == -1) return;
             VersaoAtual va = lstVersaoAtual.Find(v => v.AKServico == lstServicosLigados[i].Nome);
             bool b = va != null && va.Atualizado;
