@@ -187,7 +187,7 @@ namespace LaudoImagemServicosRegistrar.UC
             lcButton.Width = 40;
             lcButton.Content = pAKAppCheckBox.ButtonContent;
             lcButton.Margin = new Thickness(5,0,0,0);
-            lcButton.Tag = pAKAppCheckBox.Index.ToString();
+            lcButton.Tag = ((int)pAKAppCheckBox.EInstaladorServico).ToString();
             lcButton.Click += new RoutedEventHandler(btnLocalizarPasta_Click);
             // Adiciona o botão ao StackPanel
             lcsPanel.Children.Add(lcButton);
@@ -228,7 +228,7 @@ namespace LaudoImagemServicosRegistrar.UC
             ListaAppCheckBoxSelecionadoAtualizar();
 
             string lcAppNome = string.Empty;
-            lcAppNome = lcCheckBox.Tag.ToString();
+            lcAppNome = ((int)_listaAKAppCheckBoxCol[lcIndexControle].EInstaladorServico).ToString();
             eInstaladorServico leInstaladorServico;
             Enum.TryParse(lcAppNome, out leInstaladorServico);
 
