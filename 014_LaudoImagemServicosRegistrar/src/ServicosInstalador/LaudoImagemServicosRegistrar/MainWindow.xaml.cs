@@ -65,6 +65,7 @@ namespace LaudoImagemServicosRegistrar
             if (pos < 0)
             {
                 MessageBox.Show("este programa não foi instalado na pasta de Servicos do Laudo & Imagem.");
+                return;
             }
 
             this.pastaLaudoImagem = this.pastaAtual.Substring(0, pos);
