@@ -84,7 +84,7 @@ namespace LaudoNetClient {
             pLIExameLancamento.ClinicaId = Convert.ToInt32(pIDataReader["ClinicaId"].ToString());
             pLIExameLancamento.ClinicaNome = pIDataReader["ClinicaNome"].ToString();
             pLIExameLancamento.ClinicaCodigo = pIDataReader["ClinicaCodigo"].ToString();
-            pLIExameLancamento.CategoriaId = Convert.ToInt32(pIDataReader["CategoriaId"].ToString());
+            pLIExameLancamento.CategoriaId = pIDataReader["CategoriaId"].ToString().Length == 0 ? 0 : Convert.ToInt32(pIDataReader["CategoriaId"].ToString());
             pLIExameLancamento.CategoriaNome = pIDataReader["CategoriaNome"].ToString();
             pLIExameLancamento.CategoriaCodigo = pIDataReader["CategoriaCodigo"].ToString();
         }
