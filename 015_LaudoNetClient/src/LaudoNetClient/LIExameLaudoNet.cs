@@ -114,7 +114,7 @@ namespace LaudoNetClient {
             pLIExameLaudoNet.ProcedenciaId = Convert.ToInt32(pIDataReader["ProcedenciaId"].ToString());
             pLIExameLaudoNet.ProcedenciaNome = pIDataReader["ProcedenciaNome"].ToString();
             pLIExameLaudoNet.ProcedenciaSenha = pIDataReader["ProcedenciaSenha"].ToString();
-            pLIExameLaudoNet.QuantidadeDePaginas = Convert.ToInt32(pIDataReader["QuantidadeDePaginas"].ToString());
+            pLIExameLaudoNet.QuantidadeDePaginas = pIDataReader["QuantidadeDePaginas"] == DBNull.Value ? 0 : Convert.ToInt32(pIDataReader["QuantidadeDePaginas"].ToString());
             if (pIDataReader["RequisitanteAvisarPorEmail"].ToString().Length == 0) {
                 pLIExameLaudoNet.RequisitanteAvisarPorEmail = false;
             }
