@@ -200,7 +200,7 @@ namespace LIAzure
             return (pValorPadrao.Length == 0 ? this.AzureConnectionString : pValorPadrao);
         }
 
-        private static BlobContinuationToken currentContinuationToken;
+        private BlobContinuationToken currentContinuationToken;
 
         /// <summary>
         /// Metodo que irá percorrer todos os containers passando por todos os registros
@@ -234,6 +234,10 @@ namespace LIAzure
             {
                 //Caso existe uma paginação existente, irá passar o ContinuationToken para continuar de onde alcançou na ultima paginação (Barra de rolagem)
                 currentContinuationToken = pAKBlobPaginacao.CurrentBlobResultSegment.ContinuationToken;
+            }
+            else
+            {
+                currentContinuationToken = null;
             }
             #endregion
             
@@ -302,7 +306,7 @@ namespace LIAzure
 
             if (cbc != null)
             {
-                //Caso o currentContinuationToken esteja nulo irá passar um instancia do objeto, caso não, irá passar oq está no objeto  currentContinuationToken (currentContinuationToken é estatico)
+                //Caso o currentContinuationToken esteja nulo irá passar um instancia do objeto, caso não, irá passar oq está no objeto  currentContinuationToken (currentContinuationToken é da instância)
                 BlobContinuationToken continuationToken = currentContinuationToken ?? new BlobContinuationToken();
                 results = bs.ContainerListar(cbc, pFiltro, pMaximoRegistros, continuationToken);
                 currentContinuationToken = results.ContinuationToken;
