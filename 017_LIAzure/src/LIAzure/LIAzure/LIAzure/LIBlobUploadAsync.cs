@@ -9,6 +9,7 @@ using Microsoft.WindowsAzure.Storage.Table;
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 
 
@@ -83,7 +84,7 @@ namespace LIAzure
         {
             if (_countInterno < _QuantidadeMaximaDeItensVez)
             {
-                _countInterno++;
+                Interlocked.Increment(ref _countInterno);
                 await BKArquivosRestoreUploadAsyncTask(pFILABKContainer); 
             }
             else
@@ -121,6 +122,8 @@ namespace LIAzure
             long tamanho = _BytePorTask;
             if (!(_BytePorTask == tamanho))
                 tamanho = _BytePorTask;
+            if (tamanho > MAX_STREAM_WRITE_SIZE_IN_BYTES)
+                tamanho = MAX_STREAM_WRITE_SIZE_IN_BYTES;
             BlobRequestOptions BlobRequestOptions1 = new BlobRequestOptions();
             blob.StreamWriteSizeInBytes = (int)tamanho;
 
@@ -135,10 +138,15 @@ namespace LIAzure
                 fs = new FileStream(pFILABKContainer.Arquivo, FileMode.Open, FileAccess.Read, FileShare.Read);
             }
 
-            blob.Properties.ContentType = _AKContentTypeCol.AKContentTypeObter(pFILABKContainer.Arquivo);
-            await blob.UploadFromStreamAsync(fs);
-
-            fs.Close();
+            try
+            {
+                blob.Properties.ContentType = _AKContentTypeCol.AKContentTypeObter(pFILABKContainer.Arquivo);
+                await blob.UploadFromStreamAsync(fs);
+            }
+            finally
+            {
+                fs.Close();
+            }
 
             string pasta = PathHelper1.GetDirectoryName(pFILABKContainer.Arquivo);
             string arquivo = PathHelper1.GetFileName(pFILABKContainer.Arquivo);
@@ -158,15 +166,14 @@ namespace LIAzure
                 }
             }
 
-            if (_Restante.Count > 0)
-            {                                                        
-                bool ok = false;
-                do
-                {
-                    ok = _Restante.TryDequeue(out pFILABKContainer);
-                } while (!ok);
-                
+            bool ok = _Restante.TryDequeue(out pFILABKContainer);
+            if (ok)
+            {
                 await BKArquivosRestoreUploadAsyncTask(pFILABKContainer);
+            }
+            else
+            {
+                Interlocked.Decrement(ref _countInterno);
             }
         }
 
