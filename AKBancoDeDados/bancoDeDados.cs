@@ -21,7 +21,7 @@ namespace AKBancoDeDados
         public static Database obterConexao(string pNome)
         {
             ConnectionStringSettings vConexao = ConfigurationManager.ConnectionStrings[pNome];
-            return new Database(vConexao.ConnectionString, DbProviderFactories.GetFactory(vConexao.ProviderName));
+            return new GenericDatabase(vConexao.ConnectionString, DbProviderFactories.GetFactory(vConexao.ProviderName));
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace AKBancoDeDados
         public static Database obterConexao(string pConnectionString, bancoDeDadosConfiguracao.eBancoDeDadosTipo peBancoDeDadosTipo)
         {
             string vProvedor = ConfigurationManager.AppSettings[cSQLServerProvedorChave] ?? "System.Data.SqlClient";
-            return new Database(pConnectionString, DbProviderFactories.GetFactory(vProvedor));
+            return new GenericDatabase(pConnectionString, DbProviderFactories.GetFactory(vProvedor));
         }
     }
 }

@@ -11,13 +11,13 @@ using System.Transactions;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Data
 {
-    public class Database
+    public abstract class Database
     {
         private static readonly Dictionary<Transaction, Dictionary<string, DbConnection>> conexoesPorTransacao = new Dictionary<Transaction, Dictionary<string, DbConnection>>();
         private readonly string connectionString;
         private readonly DbProviderFactory factory;
 
-        public Database(string pConnectionString, DbProviderFactory pFactory)
+        protected Database(string pConnectionString, DbProviderFactory pFactory)
         {
             connectionString = pConnectionString;
             factory = pFactory;
