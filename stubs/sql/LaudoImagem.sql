@@ -46,11 +46,14 @@ INSERT INTO Procedência VALUES (1, 'P01', 'Hospital Exemplo', 'hospital@example
 INSERT INTO Operadora VALUES ('123456', 'Operadora Exemplo', '33444555000102', 'operadora@example.com');
 INSERT INTO Convênio VALUES ('Convênio Exemplo', '123456');
 INSERT INTO Categoria VALUES (1, 'Exames', 'C01');
--- LN0001: published by LaudoNetClientService (two PDF pages); LN0002: posted by AKFinanceiroServico (billed to the insurer).
+-- LN0001: published by LaudoNetClientService (two PDF pages); LN0002: posted by AKFinanceiroServico (billed to the insurer);
+-- LN0003: posted too, with no date and no category (billed to the patient).
 INSERT INTO Exame VALUES
     ('LN0001', 'Ana Maria Souza', '2024-03-04 10:30', 7, 1, 'Dr. Carlos Lima', 'P01', NULL, NULL, 2, 180.00,
      true, true, true, false, false, false),
     ('LN0002', 'Ana Maria Souza', '2024-03-05 09:00', 7, 1, NULL, 'P01', 'Convênio Exemplo', 'C01', 1, 250.50,
+     false, false, false, false, false, false),
+    ('LN0003', 'Ana Maria Souza', NULL, 7, 1, NULL, 'P01', NULL, NULL, 2, 90.00,
      false, false, false, false, false, false);
 INSERT INTO Exame_Página VALUES ('LN0001', 1), ('LN0001', 2), ('LN0002', 1);
 

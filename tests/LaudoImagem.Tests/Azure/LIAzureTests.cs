@@ -72,6 +72,10 @@ namespace LaudoImagem.Tests.Azure
                 vPaginas[p] = string.Join(",", vPaginacao.Skip(vAntes).Select(b => "pag" + (Array.IndexOf(vContainers, b.Container.Name) + 1) + "/" + b.Name));
             }
             Assert.Equal(new[] { "pag1/b1,pag1/b2", "pag1/b3,pag2/b1", "pag3/b1,pag3/b2" }, vPaginas);
+
+            // A new pagination starts at the first blob, wherever an earlier one stopped.
+            vLIAzure.PaginarTodos(new AKBlobPaginacao { ContainersPaginacao = vContainers }, "", 1);
+            Assert.Equal("b1", vLIAzure.PaginarTodos(new AKBlobPaginacao { ContainersPaginacao = vContainers }, "", 1).Single().Name);
         }
 
         [Fact]

@@ -25,12 +25,13 @@ namespace LaudoImagem.Tests.Bibliotecas
             string vPasta = Path.Combine(Path.GetTempPath(), "ini-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(vPasta);
             string vArquivo = Path.Combine(vPasta, "LaudoImagem.ini");
-            File.WriteAllLines(vArquivo, new[] { "[LaudoImagem]", "CONN_SERVER=Provider=SQLOLEDB;Data Source=srv", "VERSÃO_CORREC=7", "DIR_SERVIDOR=C:\\LaudoImagem", "PORTA=abc" },
+            File.WriteAllLines(vArquivo, new[] { "[LaudoImagem]", "CONN_SERVER=Provider=SQLOLEDB;Data Source=srv", "CONN_LOCAL = local", "VERSÃO_CORREC=7", "DIR_SERVIDOR=C:\\LaudoImagem", "PORTA=abc" },
                 Encoding.GetEncoding(CultureInfo.CurrentCulture.TextInfo.ANSICodePage));
 
             LIINI vINI = new LIINI();
             vINI.INIObter(vArquivo, false);
             Assert.Equal("Provider=SQLOLEDB;Data Source=srv", vINI.CONN_SERVER);
+            Assert.Equal("local", vINI.CONN_LOCAL);
             Assert.Equal("7", vINI.VERSAO_CORREC);
             Assert.Equal("", vINI.DIR_PDF);
             Assert.Equal(new[] { "servidor-laudo.example", "1222", "0", "C:\\LaudoImagem\\ImagensEspeciais\\" },

@@ -111,8 +111,10 @@ namespace LaudoImagem.Tests.Util
             Assert.Equal(new DateTime(2026, 12, 31), AKData.Converter("31/12/2026", null, "pt-BR"));
             Assert.Null(AKData.Converter("31/13/2026", null, "pt-BR"));
             Assert.Equal(1234.5m, AKDecimal.Converter("1.234,5", 0m, "pt-BR"));
+            Assert.Equal(-1234.5m, AKDecimal.Converter(" -1.234,5 ", 0m, "pt-BR"));
             Assert.Equal(7m, AKDecimal.Converter("abc", 7m, "pt-BR"));
             Assert.Equal(1234.56m, AKMoeda.Converter("1,234.56", 0m, "en-US"));
+            Assert.Equal(-1234.56m, AKMoeda.Converter("-1,234.56", 0m, "en-US"));
             Assert.Equal("R$ 1.234,56", AKMoeda.MoedaFormatar(1234.56m, "pt-BR").Replace('\u00a0', ' '));
             Assert.Equal("1234.56", AKMoeda.MoedaParaSQL(1234.56m));
 
@@ -183,6 +185,10 @@ namespace LaudoImagem.Tests.Util
                 Assert.Equal(ImageFormat.Jpeg, vImagem.RawFormat);
                 Assert.True(vImagem.Width <= 100 && vImagem.Height <= 100);
             }
+            vDestino = Path.Combine(vPasta, "destino.png");
+            AKImagem.Redimensionar(vOrigem, vDestino, ImageFormat.Png, 100, 100);
+            using (Image vImagem = Image.FromFile(vDestino))
+                Assert.Equal(ImageFormat.Png, vImagem.RawFormat);
         }
     }
 }
