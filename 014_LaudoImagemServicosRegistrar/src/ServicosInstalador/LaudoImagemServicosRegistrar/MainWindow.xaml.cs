@@ -23,7 +23,7 @@ namespace LaudoImagemServicosRegistrar
         UC.UCTabSetaGerenciador UCTabSetaGerenciador1;
         UC.UCBancoDeDados UCBancoDeDados1;
         UC.UCServicosRegistrar UCServicosRegistrar1;
-        UC.UCLencaEndoscopia UCLencaEndoscopia1;
+        UC.UCLicencaEndoscopia UCLicencaEndoscopia1;
 
         LaudoImagemServicosRegistrar.Classes.LIServicosRegistrar LIServicosRegistrar1;
         Forms.FrmLogMeInDados FrmLogMeInDados1;
@@ -96,9 +96,9 @@ namespace LaudoImagemServicosRegistrar
             UCDados.Children.Add(UCServicosRegistrar1);
             UCServicosRegistrar1.Visibility = Visibility.Hidden;
 
-            UCLencaEndoscopia1 = new UC.UCLencaEndoscopia();
-            UCDados.Children.Add(UCLencaEndoscopia1);
-            UCLencaEndoscopia1.Visibility = Visibility.Hidden;
+            UCLicencaEndoscopia1 = new UC.UCLicencaEndoscopia();
+            UCDados.Children.Add(UCLicencaEndoscopia1);
+            UCLicencaEndoscopia1.Visibility = Visibility.Hidden;
 
             LIServicosRegistrar1 = new LIServicosRegistrar();
             LIServicosRegistrar1.OnLoginCompleto += new EventHandler(LiServicosRegistrar1_OnLoginCompleto);
@@ -106,7 +106,7 @@ namespace LaudoImagemServicosRegistrar
             LIServicosRegistrar1.OnLicencaEndoscopia += new EventHandler(LIServicosRegistrar1_OnLicencaEndoscopia);
 
             UCBancoDeDados1.OnBtnAvancarClick += new EventHandler(UCBancoDeDados1_OnBtnAvancarClick);
-            UCLencaEndoscopia1.OnBtnReinicarInstalacaoClick += new EventHandler(UCLencaEndoscopia1_OnBtnReinicarInstalacaoClick);
+            UCLicencaEndoscopia1.OnBtnReinicarInstalacaoClick += new EventHandler(UCLicencaEndoscopia1_OnBtnReinicarInstalacaoClick);
 
             UCServicosRegistrar1.OnBtnInstalarClick += new EventHandler(UCServicosRegistrar1_OnBtnInstalarClick);
             UCServicosRegistrar1.OnBtnMesclarClick += new EventHandler(UCServicosRegistrar1_OnBtnMesclarClick);
@@ -479,14 +479,14 @@ namespace LaudoImagemServicosRegistrar
 
         private void LIServicosRegistrar1_OnLicencaEndoscopia(object sender, EventArgs e)
         {
-            UCLencaEndoscopia1.PastaLaudoImagem = this.pastaLaudoImagem;
-            UCLencaEndoscopia1.Visibility = Visibility.Visible;
+            UCLicencaEndoscopia1.PastaLaudoImagem = this.pastaLaudoImagem;
+            UCLicencaEndoscopia1.Visibility = Visibility.Visible;
 
         }
 
-        private void UCLencaEndoscopia1_OnBtnReinicarInstalacaoClick(object sender, EventArgs e)
+        private void UCLicencaEndoscopia1_OnBtnReinicarInstalacaoClick(object sender, EventArgs e)
         {
-            UCLencaEndoscopia1.Visibility = Visibility.Hidden;
+            UCLicencaEndoscopia1.Visibility = Visibility.Hidden;
             LIServicosRegistrar1.Iniciar();
         }
 

@@ -9,7 +9,7 @@ namespace LaudoImagemServicosRegistrar.UC
     /// <summary>
     /// Interaction logic for UCLicencaEndoscopia.xaml
     /// </summary>
-    public partial class UCLencaEndoscopia : UserControl
+    public partial class UCLicencaEndoscopia : UserControl
     {
         #region Propriedades
         private string _pastaLaudoImagem = string.Empty;
@@ -20,7 +20,7 @@ namespace LaudoImagemServicosRegistrar.UC
         }
         #endregion
         #region Construtor
-        public UCLencaEndoscopia()
+        public UCLicencaEndoscopia()
         {
             InitializeComponent();
         }
