@@ -398,7 +398,7 @@ namespace LaudoImagemServicosRegistrar
                             }
                             break;
                         case eInstaladorServico.LaudoImagemBackupServico:
-                            if (LIServicosRegistrar1.AKPerfilAppVersao1.Aplicativos[i].IdApp == 6)
+                            if (LIServicosRegistrar1.AKPerfilAppVersao1.Aplicativos[i].IdApp == (int)eAKAppServico.AKBackupBancoDeDadosServico)
                             {
                                 item.TipoVenda = (eAKPerfilAppModuloTipoVenda)LIServicosRegistrar1.AKPerfilAppVersao1.Aplicativos[i].IdAppTipoVenda;
                                 EncontradoOItem = true;
