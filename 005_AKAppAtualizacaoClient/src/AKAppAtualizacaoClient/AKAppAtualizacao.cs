@@ -127,7 +127,7 @@ namespace AKAppAtualizacaoClient
 
             foreach (AKPerfilAppErro vAKPerfilAppErro in pAKPerfilAppErros.Erros)
             {
-                if (vAKPerfilAppErro.Status.Codigo != 0)
+                if (vAKPerfilAppErro.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
                 {
                     throw new Exception(vAKPerfilAppErro.Status.Mensagem);
                 }
@@ -242,7 +242,7 @@ namespace AKAppAtualizacaoClient
 
             vAppInstalacaoLog = vIntegracao.AKPerfilAppInstalacaoLogSalvar(pToken, vAppInstalacaoLog);
 
-            if (vAppInstalacaoLog.Status.Codigo != 0)
+            if (vAppInstalacaoLog.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAppInstalacaoLog.Status.Mensagem);
             }
@@ -364,7 +364,7 @@ namespace AKAppAtualizacaoClient
 
             vAppInstalacaoLog = vIntegracao.AKPerfilAppInstalacaoLogSalvar(pToken, vAppInstalacaoLog);
 
-            if (vAppInstalacaoLog.Status.Codigo != 0)
+            if (vAppInstalacaoLog.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAppInstalacaoLog.Status.Mensagem);
             }
@@ -431,7 +431,7 @@ namespace AKAppAtualizacaoClient
             Integracao vIntegracao = new Integracao();
             LNLogin vLogin = vIntegracao.Login(pIdCOMEmpresa, AKAppAtualizacaoConfig.IdAKPerfilAppModulo, vComputador, AKAppAtualizacaoConfig.IdAKPerfilApp);
 
-            if (vLogin.Status.Codigo != 0)
+            if (vLogin.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vLogin.Status.Mensagem);
             }
@@ -453,7 +453,7 @@ namespace AKAppAtualizacaoClient
 
             vAKPerfilAppVersao = vIntegracao.AKPerfilAppVersaoObter(pToken, pIdCOMEmpresa);
 
-            if (vAKPerfilAppVersao.Status.Codigo != 0)
+            if (vAKPerfilAppVersao.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKPerfilAppVersao.Status.Mensagem);
             }
@@ -494,7 +494,7 @@ namespace AKAppAtualizacaoClient
             //*** Atualiza serviço de atualização, para que ele possa atualizar os demais serviços posteriormente....
             vAKPerfilAppVersao = vIntegracao.AKPerfilAppVersaoObter(pToken, pIdCOMEmpresa);
 
-            if (vAKPerfilAppVersao.Status.Codigo != 0)
+            if (vAKPerfilAppVersao.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKPerfilAppVersao.Status.Mensagem);
             }
@@ -576,7 +576,7 @@ namespace AKAppAtualizacaoClient
 
             vAKPerfilAppVersao = vIntegracao.AKPerfilAppVersaoObter(pToken, pIdCOMEmpresa);
 
-            if (vAKPerfilAppVersao.Status.Codigo != 0)
+            if (vAKPerfilAppVersao.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKPerfilAppVersao.Status.Mensagem);
             }
@@ -679,7 +679,7 @@ namespace AKAppAtualizacaoClient
 
             vAKPerfilAppReiniciar = vIntegracao.AKPerfilAppReiniciarObter(pToken, pIdCOMEmpresa);
 
-            if (vAKPerfilAppReiniciar.Status.Codigo != 0)
+            if (vAKPerfilAppReiniciar.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKPerfilAppReiniciar.Status.Mensagem);
             }
@@ -710,7 +710,7 @@ namespace AKAppAtualizacaoClient
                             vAKPerfilAppReiniciarSalvar.AppReiniciarSalvar.IdAppReiniciar = vAplicativoReiniciar.IdAppReiniciar;
                             vAKPerfilAppReiniciarSalvar = vIntegracao.AKPerfilAppReiniciarSalvar(pToken, vAKPerfilAppReiniciarSalvar);
 
-                            if (vAKPerfilAppReiniciarSalvar.Status.Codigo != 0)
+                            if (vAKPerfilAppReiniciarSalvar.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
                             {
                                 throw new Exception(vAKPerfilAppReiniciarSalvar.Status.Mensagem);
                             }
@@ -745,7 +745,7 @@ namespace AKAppAtualizacaoClient
 
             vAKPerfilAppReiniciar = vIntegracao.AKPerfilAppReiniciarObter(pToken, pIdCOMEmpresa);
 
-            if (vAKPerfilAppReiniciar.Status.Codigo != 0)
+            if (vAKPerfilAppReiniciar.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKPerfilAppReiniciar.Status.Mensagem);
             }
@@ -776,7 +776,7 @@ namespace AKAppAtualizacaoClient
                             vAKPerfilAppReiniciarSalvar.AppReiniciarSalvar.IdAppReiniciar = vAplicativoReiniciar.IdAppReiniciar;
                             vAKPerfilAppReiniciarSalvar = vIntegracao.AKPerfilAppReiniciarSalvar(pToken, vAKPerfilAppReiniciarSalvar);
 
-                            if (vAKPerfilAppReiniciarSalvar.Status.Codigo != 0)
+                            if (vAKPerfilAppReiniciarSalvar.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
                             {
                                 throw new Exception(vAKPerfilAppReiniciarSalvar.Status.Mensagem);
                             }
@@ -812,7 +812,7 @@ namespace AKAppAtualizacaoClient
 
             vAKPerfilApp = vIntegracao.AKPerfilAppObter(pToken, pIdCOMEmpresa);
 
-            if (vAKPerfilApp.Status.Codigo != 0)
+            if (vAKPerfilApp.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKPerfilApp.Status.Mensagem);
             }
@@ -857,7 +857,7 @@ namespace AKAppAtualizacaoClient
 
             vAKExecutar = vIntegracao.AKExecutarObter(pToken, pIdCOMEmpresa);
 
-            if (vAKExecutar.Status.Codigo != 0)
+            if (vAKExecutar.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKExecutar.Status.Mensagem);
             }
@@ -875,7 +875,7 @@ namespace AKAppAtualizacaoClient
                     vExecutarConcluir.Status.Mensagem = string.Empty;
                     vExecutarConcluir = vIntegracao.AKExecutarConcluir(pToken, vExecutarConcluir);
 
-                    if (vExecutarConcluir.Status.Codigo != 0)
+                    if (vExecutarConcluir.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
                     {
                         throw new Exception(vExecutarConcluir.Status.Mensagem);
                     }
@@ -906,7 +906,7 @@ namespace AKAppAtualizacaoClient
             Integracao vIntegracao = new Integracao();
             AKPerfilAppConfig vAKPerfilAppConfig = vIntegracao.AKPerfilAppConfigObter(pToken, pIdCOMEmpresa, pIdAKPerfilApp);
 
-            if (vAKPerfilAppConfig.Status.Codigo != 0)
+            if (vAKPerfilAppConfig.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKPerfilAppConfig.Status.Mensagem);
             }
@@ -952,7 +952,7 @@ namespace AKAppAtualizacaoClient
             //Obtem configurações...
             Integracao vIntegracao = new Integracao();
             AKPerfilAppConfig vAKPerfilAppConfig = vIntegracao.AKPerfilAppConfigObter(pToken, pIdCOMEmpresa, pIdAKPerfilApp);
-            if (vAKPerfilAppConfig.Status.Codigo != 0)
+            if (vAKPerfilAppConfig.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(vAKPerfilAppConfig.Status.Mensagem);
             }

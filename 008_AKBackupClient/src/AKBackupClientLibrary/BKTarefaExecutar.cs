@@ -344,7 +344,7 @@ namespace AKBackupClient
 		public void BackupDeBancoDeDadosExecutar(string pToken, string pChave, string pIdCOMEmpresa, DateTime pDataBackup)
 		{
 			QuavaNix.BKBancoDeDados bkBancoDeDados = new QuavaNix.Integracao().BKBancoDeDadosObter(pToken, pIdCOMEmpresa);
-			if (bkBancoDeDados.Status.Codigo != 0)
+			if (bkBancoDeDados.Status.Codigo != (int)QuavaNix.Integracao.eAKLNStatus.OK)
 			{
 				throw new Exception(bkBancoDeDados.Status.Mensagem);
 			}
@@ -425,7 +425,7 @@ namespace AKBackupClient
 		public void BackupDeBancoDeDadosRemoverAntigos(string pToken, string pChave, string pIdCOMEmpresa, DateTime pData)
 		{
 			QuavaNix.BKBancoDeDados bkBancoDeDados = new QuavaNix.Integracao().BKBancoDeDadosObter(pToken, pIdCOMEmpresa);
-			if (bkBancoDeDados.Status.Codigo != 0)
+			if (bkBancoDeDados.Status.Codigo != (int)QuavaNix.Integracao.eAKLNStatus.OK)
 			{
 				throw new Exception(bkBancoDeDados.Status.Mensagem);
 			}
@@ -549,7 +549,7 @@ namespace AKBackupClient
         public void AKPerfilAppConfigAtualizar(string pToken, string pIdCOMEmpresa, int pIdAKPerfilApp)
         {
 			QuavaNix.AKPerfilAppConfig akPerfilAppConfig = new QuavaNix.Integracao().AKPerfilAppConfigObter(pToken, pIdCOMEmpresa, pIdAKPerfilApp);
-            if (akPerfilAppConfig.Status.Codigo != 0)
+            if (akPerfilAppConfig.Status.Codigo != (int)QuavaNix.Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(akPerfilAppConfig.Status.Mensagem);
             }
@@ -585,7 +585,7 @@ namespace AKBackupClient
 
             QuavaNix.LNLogin Login = new QuavaNix.Integracao().Login(pIdCOMEmpresa, AKBackupClientConfig.IdAKPerfilAppModulo, idLocalMachine, AKBackupClientConfig.IdAKPerfilApp);
 
-			if (Login.Status.Codigo != 0)
+			if (Login.Status.Codigo != (int)QuavaNix.Integracao.eAKLNStatus.OK)
 			{
 				throw new Exception(Login.Status.Mensagem);
 			}
@@ -941,7 +941,7 @@ namespace AKBackupClient
                         pBKRestoreIndicadorLocalizado.Atualizar(pBKRestoreIndicadorLocalizado);
 
                         QuavaNix.BKRestoreRestauracaoConcluida retorno = new QuavaNix.Integracao().BKRestoreRestauracaoConcluida(_tokenReferencia, _idCOMEmpresaReferencia, _idProjetoReferencia);
-                        if (retorno.Status.Codigo != 0)
+                        if (retorno.Status.Codigo != (int)QuavaNix.Integracao.eAKLNStatus.OK)
                         {
                             throw new Exception(retorno.Status.Mensagem);
                         }
@@ -1265,7 +1265,7 @@ namespace AKBackupClient
 		private QuavaNix.BKRestoreArquivosObter BKRestoreArquivosObterObter(string pToken, string pChave, string pIdCOMEmpresa)
 		{
 			QuavaNix.BKRestoreArquivosObter pBKRestoreArquivosObter = new QuavaNix.Integracao().BKRestoreArquivosObter(pToken, pIdCOMEmpresa);
-			if (pBKRestoreArquivosObter.Status.Codigo != 0)
+			if (pBKRestoreArquivosObter.Status.Codigo != (int)QuavaNix.Integracao.eAKLNStatus.OK)
 			{
 				throw new Exception(pBKRestoreArquivosObter.Status.Mensagem);
 
@@ -1276,7 +1276,7 @@ namespace AKBackupClient
         private QuavaNix.BKBackup BKBackupObter(string pToken, string pChave, string pIdCOMEmpresa)
         {
             QuavaNix.BKBackup retorno = new QuavaNix.Integracao().BKBackupPastasObter(pToken, pIdCOMEmpresa);
-            if (retorno.Status.Codigo != 0)
+            if (retorno.Status.Codigo != (int)QuavaNix.Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(retorno.Status.Mensagem);
             }

@@ -46,7 +46,7 @@ namespace LaudoNetClient
             QuavaNix.Integracao AKIntegracao = new QuavaNix.Integracao();
             QuavaNix.AKPerfilAppConfig AKPerfilAppConfig = AKIntegracao.AKPerfilAppConfigObter(pToken, pIdCOMEmpresa, pIdAKPerfilApp);
 
-            if (AKPerfilAppConfig.Status.Codigo != 0)
+            if (AKPerfilAppConfig.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(AKPerfilAppConfig.Status.Mensagem);
             }
@@ -222,7 +222,7 @@ namespace LaudoNetClient
             QuavaNix.Integracao lIntegracao = new QuavaNix.Integracao();
             QuavaNix.LNLogin lLNLogin = lIntegracao.Login(pIdCOMEmpresa, LaudoNetClientConfig.IdAKPerfilAppModulo, Environment.MachineName, LaudoNetClientConfig.IdAKPerfilApp);
 
-            if (lLNLogin.Status.Codigo != 0)
+            if (lLNLogin.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(lLNLogin.Status.Mensagem);
             }
@@ -283,7 +283,7 @@ namespace LaudoNetClient
             QuavaNix.LNExamePublicar lLNExamePublicar = LNExamePublicarPreencher(lLIExameLaudoNet, lIdAKAcao, lIdCOMEmpresa);
             QuavaNix.Integracao lIntegracao = new QuavaNix.Integracao();
             lLNExamePublicar = lIntegracao.LNExamePublicar(pToken, lLNExamePublicar);
-            if (lLNExamePublicar.Status.Codigo != 0)
+            if (lLNExamePublicar.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(lLNExamePublicar.Status.Mensagem);
             }
@@ -302,7 +302,7 @@ namespace LaudoNetClient
             QuavaNix.LNExameRemover lLNExameRemover = LNExameRemoverPreencher(pAKServicoTarefa);
             QuavaNix.Integracao lIntegracao = new QuavaNix.Integracao();
             lLNExameRemover = lIntegracao.LNExameRemover(pToken, lLNExameRemover);
-            if (lLNExameRemover.Status.Codigo != 0)
+            if (lLNExameRemover.Status.Codigo != (int)Integracao.eAKLNStatus.OK)
             {
                 throw new Exception(lLNExameRemover.Status.Mensagem);
             }
