@@ -863,18 +863,18 @@ namespace AKBackupClient
 			QuavaNix.BKRestoreArquivosObter pBKRestoreArquivosObter = BKRestoreArquivosObterObter(pToken, pChave, pIdCOMEmpresa);
 			LIAzureLogin loginLIAzure = new LIAzureLogin();
 			loginLIAzure.Login(pIdCOMEmpresa, pChave);
-			if (pBKRestoreArquivosObter.IdProjetoTipo == 3 || pBKRestoreArquivosObter.IdProjetoTipo == 4)
+			if (pBKRestoreArquivosObter.IdProjetoTipo == (int)eProjetoTipo.RestoreArquivosCompleto || pBKRestoreArquivosObter.IdProjetoTipo == (int)eProjetoTipo.RestoreArquivosParcial)
 			{
 				//Ir até a fase 1 caso necessário
 				BKRestoreIndicador bKRestoreIndicador = new BKRestoreIndicador(pBKRestoreArquivosObter.IdProjeto, 1);
 				BKRestoreIndicadorAdicionarSeNaoExistir(bKRestoreIndicador, pBKRestoreArquivosObter.IdProjeto, 1);
 				if (bKRestoreIndicador.Finalizado == false)
 				{
-					if (pBKRestoreArquivosObter.IdProjetoTipo == 3)
+					if (pBKRestoreArquivosObter.IdProjetoTipo == (int)eProjetoTipo.RestoreArquivosCompleto)
 					{
 						Fase1Completo(pToken, pChave, pIdCOMEmpresa, pBKRestoreArquivosObter, bKRestoreIndicador);
 					}
-					if (pBKRestoreArquivosObter.IdProjetoTipo == 4)
+					if (pBKRestoreArquivosObter.IdProjetoTipo == (int)eProjetoTipo.RestoreArquivosParcial)
 					{
 						Fase1Parcial(pToken, pChave, pIdCOMEmpresa, pBKRestoreArquivosObter, bKRestoreIndicador);
 					}

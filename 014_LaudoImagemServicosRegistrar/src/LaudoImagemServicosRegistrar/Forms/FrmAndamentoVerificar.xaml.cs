@@ -264,7 +264,7 @@ namespace LaudoImagemServicosRegistrar.Forms
             VersaoAtual vaAtualizacao;
             foreach (Aplicativo app in AKPerfilAppVersao1.Aplicativos)
             {
-                if (app.IdAppTipo != 2) { continue; } // not servico
+                if (app.IdAppTipo != (int)eAKPerfilAppTipo.ServcoWindows) { continue; } // not servico
                 vaAtualizacao = new VersaoAtual();
                 vaAtualizacao.Versao = string.Format("{0}_{1}_{2}_{3}", app.Major.ToString(), app.Minor, app.Build, app.Private);
                 switch ((eAKAppServico)app.IdApp)
