@@ -127,7 +127,7 @@ namespace AKServicoTarefaDados
 
                 System.Data.Common.DbCommand dbCommand = banco.GetStoredProcCommand("AKServicoTarefaErroOcorrenciaEspecialObterColecaoTodosRegistros");
 
-                banco.AddInParameter(dbCommand, "@orderBy", System.Data.DbType.String, (object)pOrderBy);
+                banco.AddInParameter(dbCommand, "@orderBy", System.Data.DbType.String, pOrderBy);
                 banco.AddInParameter(dbCommand, "@startRowIndex", System.Data.DbType.Int32, startRowIndex);
                 banco.AddInParameter(dbCommand, "@maximumRows", System.Data.DbType.Int32, maximumRows);
 
