@@ -15,6 +15,11 @@ namespace LaudoImagem.Tests.Azure
     {
         private const string Empresa = "1001";
 
+        static LIAzureTests()
+        {
+            AzureDeleteSemCorpo.Garantir();
+        }
+
         private static string ChaveObter()
         {
             return new Integracao().Login(Empresa, 1, "teste-liazure", 9).Chave;

@@ -20,6 +20,11 @@ namespace LaudoImagem.Tests.Azure
     {
         private const string Conta = "UseDevelopmentStorage=true";
 
+        static NORNERIOAzureTests()
+        {
+            AzureDeleteSemCorpo.Garantir();
+        }
+
         private static string NomeObter(string pPrefixo)
         {
             return pPrefixo + Guid.NewGuid().ToString("N").Substring(0, 12);
