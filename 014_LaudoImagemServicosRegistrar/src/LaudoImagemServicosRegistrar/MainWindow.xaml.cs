@@ -499,19 +499,22 @@ namespace LaudoImagemServicosRegistrar
             FrmLogMeInDados1.ShowDialog();
 
             FrmLogMeInDados1.Close();
-            MessageBox.Show("LogMeIn registrado com sucesso!");
+            if (FrmLogMeInDados1.DialogResult == true)
+            {
+                MessageBox.Show("LogMeIn registrado com sucesso!");
+            }
         }
 
         private void FrmLogMeInDados1_OnFrmLogMeInDadosBtnOkClick(object sender, EventArgs e)
         {
             Forms.FrmLogMeInDados P = (Forms.FrmLogMeInDados)sender;
-            LogMeInReg LogMeInRegNovo = new LogMeInReg(P.txtResponsavel.Text,
+            LogMeInReg1.Registrar(P.txtResponsavel.Text,
                         P.txtCodigoCliente.Text,
                         P.txtEmpresa.Text,
                         P.txtProprietario.Text,
                         P.txtEstacaoServidor.Text,
                         pastaInstaladores);
-            P.Close();
+            P.DialogResult = LogMeInReg1.Erro == string.Empty;
         }
 
         private void UCServicosRegistrar1_OnBancoDeDadosClick(object sender, EventArgs e)

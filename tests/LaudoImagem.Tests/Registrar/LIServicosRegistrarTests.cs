@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text;
 using LaudoImagemServicosRegistrar.Classes;
 using QuavaNix;
 using Xunit;
@@ -45,6 +46,28 @@ namespace LaudoImagem.Tests.Registrar
             Assert.Equal("completo;erro;", eventos);
             Assert.NotEmpty(registrar.Erro);
             Assert.Empty(registrar.Token);
+        }
+
+        [Fact]
+        public void Mesclar_GravaOLogMeInRegEAvisaPelosEventosDoRegistroJaAssinado()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "logmein-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(pasta);
+            LogMeInReg logMeIn = new LogMeInReg();
+            string eventos = string.Empty;
+            logMeIn.OnLogMeInSucesso += (s, e) => eventos += "gravado;";
+            logMeIn.OnLogMeInErro += (s, e) => eventos += "erro;";
+            logMeIn.OnLogMeInMescladoSucesso += (s, e) => eventos += "mesclado;";
+            logMeIn.OnLogMeInMescladoErro += (s, e) => eventos += "mescladoErro;";
+
+            // no regedit here: the .reg is written and the failed merge is reported
+            logMeIn.Registrar("Ana", "C1", "Clinica", "Dr", "SRV01", pasta);
+            Assert.Equal("gravado;mescladoErro;", eventos);
+            Assert.Contains("\"EstacaoServidor\"=\"SRV01\"", File.ReadAllText(Path.Combine(pasta, "LogMeIn.reg"), Encoding.Unicode));
+            Assert.NotEmpty(logMeIn.Erro);
+
+            logMeIn.Registrar("Ana", "C1", "Clinica", "Dr", "SRV01", Path.Combine(pasta, "ausente"));
+            Assert.Equal("gravado;mescladoErro;erro;", eventos);
         }
     }
 }

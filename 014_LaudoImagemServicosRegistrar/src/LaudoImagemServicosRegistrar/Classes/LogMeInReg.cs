@@ -24,8 +24,9 @@ namespace LaudoImagemServicosRegistrar.Classes
         {
         }
 
-        public LogMeInReg(string pResponsavel, string pCodigoCliente, string pEmpresa, string pProprietario, string pEstacaoServidor, string pPastaInstaladores)
+        public void Registrar(string pResponsavel, string pCodigoCliente, string pEmpresa, string pProprietario, string pEstacaoServidor, string pPastaInstaladores)
         {
+            Erro = string.Empty;
             string vArquivo = string.Format(@"{0}\LogMeIn.reg", pPastaInstaladores);
             try
             {
