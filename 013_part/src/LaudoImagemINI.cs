@@ -95,7 +95,7 @@ namespace LaudoImagemINI
                                     {
                                         chaveValorAuxiliar = tokens[1];
                                     }
-                                    chaveValorCol.Add(singleSecaoChave, chaveValorAuxiliar);
+                                    chaveValorCol[singleSecaoChave] = chaveValorAuxiliar;
                                 }
                             }
                             leituraLinha = leitorArquivo.ReadLine();
@@ -149,7 +149,7 @@ namespace LaudoImagemINI
                             {
                                 chaveValorAuxiliar = tokens[1];
                             }
-                            chaveValorCol.Add(singleSecaoChave, chaveValorAuxiliar);
+                            chaveValorCol[singleSecaoChave] = chaveValorAuxiliar;
                         }
                     }
                 }

@@ -25,7 +25,7 @@ namespace LaudoImagem.Tests.Bibliotecas
             string vPasta = Path.Combine(Path.GetTempPath(), "ini-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(vPasta);
             string vArquivo = Path.Combine(vPasta, "LaudoImagem.ini");
-            File.WriteAllLines(vArquivo, new[] { "[LaudoImagem]", "CONN_SERVER=Provider=SQLOLEDB;Data Source=srv", "CONN_LOCAL = local", "VERSÃO_CORREC=7", "DIR_SERVIDOR=C:\\LaudoImagem", "PORTA=abc" },
+            File.WriteAllLines(vArquivo, new[] { "[LaudoImagem]", "CONN_SERVER=Provider=SQLOLEDB;Data Source=srv", "CONN_LOCAL=antiga", "CONN_LOCAL = local", "VERSÃO_CORREC=7", "DIR_SERVIDOR=C:\\LaudoImagem", "PORTA=abc" },
                 Encoding.GetEncoding(CultureInfo.CurrentCulture.TextInfo.ANSICodePage));
 
             LIINI vINI = new LIINI();
@@ -37,7 +37,9 @@ namespace LaudoImagem.Tests.Bibliotecas
             Assert.Equal(new[] { "servidor-laudo.example", "1222", "0", "C:\\LaudoImagem\\ImagensEspeciais\\" },
                 new[] { vINI.LISERVIDOR, vINI.LIPORTA, vINI.CDGRAVARTIPO, vINI.DIR_EXAME_TIPO_IMAGEM });
 
-            Exception vErro = Assert.Throws<Exception>(() => new AKINI(vArquivo).ValorObter("LaudoImagem", "DIR_SERVIDOR", true, true));
+            AKINI vAKINI = new AKINI(vArquivo);
+            vAKINI.ArquivoINIObter(vArquivo);
+            Exception vErro = Assert.Throws<Exception>(() => vAKINI.ValorObter("LaudoImagem", "DIR_SERVIDOR", true, true));
             Assert.Equal("Erro ao encontrar a pasta 'C:\\LaudoImagem\\': pasta não encontrada.", vErro.Message);
             vErro = Assert.Throws<Exception>(() => new AKINI(Path.Combine(vPasta, "outro.ini")));
             Assert.Equal("AKTXT000255", vErro.Data["AKErro"]);
