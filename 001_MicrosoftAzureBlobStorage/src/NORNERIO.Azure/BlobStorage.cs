@@ -96,7 +96,8 @@ namespace NORNERIO.Azure
             cloudBlobContainer.FetchAttributes(null, null, null);
             string text1 = cloudBlobContainer.Metadata.ContainsKey("ItemCount") ? cloudBlobContainer.Metadata["ItemCount"] : string.Empty;
             string text2 = cloudBlobContainer.Metadata.ContainsKey("CountUpdateTime") ? cloudBlobContainer.Metadata["CountUpdateTime"] : string.Empty;
-            bool flag = false;
+            // adding or removing blobs does not change the container's last-modified time: no cached count is known current
+            bool flag = true;
             int num;
             if (string.IsNullOrEmpty(text1) || string.IsNullOrEmpty(text2))
             {

@@ -54,6 +54,7 @@ namespace LaudoImagem.Tests.Azure
             Assert.Equal("application/pdf", vReferencia.Properties.ContentType);
 
             vBlobStorage.BlobRemover(vContainer, "exames", "LN1_01.pdf");
+            Assert.Equal(1, vBlobStorage.CountBlobs(vContainer));
             Assert.Equal(new[] { "exames/LN1_02.pdf" }, vBlobStorage.ContainerListar(vContainer, "", 0, null).Results.Cast<CloudBlockBlob>().Select(b => b.Name));
         }
 
